@@ -1,0 +1,388 @@
+using ERD;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Windows.Forms;
+
+
+namespace ERD_Extractor
+{
+    public partial class Form1 : Form
+    {
+        private ListBox listBox_attributes;
+        private ListBox listBox_Entities1;
+        private Label label2;
+        private Label label_filePath;
+        private Button button_browse;
+        private Label label1;
+        private Button button_Start;
+        private OpenFileDialog openFileDialog1;
+        private ProgressBar progressBar1;
+        private Button button_filter;
+        private TextBox textBox_filter;
+        private Button button_relation;
+        private Label label_Title;
+        private Label Attributes;
+        private Label label3;
+        private Label label4;
+        private Button button_SaveERD;
+        private Button button_Dependencies;
+        private GroupBox groupBox1;
+        private RadioButton radioButton_Requirements;
+        private RadioButton radioButton_UsecaseScenario;
+        private TabControl tabControl1;
+        private TabPage tabPage1;
+        private TabPage tabPage2;
+        private Button button_Browse_Operations;
+        private Label label_filepath_operations;
+        private Label label6;
+        private Button button_extract_operations;
+        private Label label7;
+        private ListBox listBox_Internal_Alternative;
+        private ListBox listBox_Internal_action;
+        private ListBox listBox_alternative_action;
+        private ListBox listBox_external_action;
+        private Label label5;
+        private Label label9;
+        private Label label8;
+        private ListBox listBox_Relationships;
+        private RadioButton radioButton_UserStories;
+
+        string[] posTaggs = new string[] { };
+        List<string> lemmas = new List<string>();
+        private IContainer components = null;
+
+        public Form1()
+        {
+            InitializeComponent();
+        }
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                button_Dependencies.Enabled = false;
+                button_Start.Enabled = false;
+                button_relation.Enabled = false;
+                button_SaveERD.Enabled = false;
+                button_extract_operations.Enabled = false;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+        private void button_browse_Click(object sender, EventArgs e)
+        {
+            try
+            {
+
+                DialogResult result = openFileDialog1.ShowDialog();
+                if (result == DialogResult.OK) // Test result.
+                {
+
+                    label_filePath.Text = openFileDialog1.FileName;
+                    button_Dependencies.Enabled = true;
+                    button_Start.Enabled = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+
+
+        private void button_Dependencies_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // Requirements and user stories share this path and pass "Other" to the extractor.
+                // Use-case scenarios take the branch below with "usecase".
+                if (!radioButton_UsecaseScenario.Checked)
+                {
+                    DialogResult msg_show = MessageBox.Show("Do you want to genrate Type Dependencies ?", "Info", MessageBoxButtons.YesNo);
+                    if (msg_show == DialogResult.Yes)//Type Dependency Initiation
+                    {
+                        string file;
+                        string file2;
+                        // Both output names are built from the text before the first '.' in the
+                        // full path. A dot in a folder name therefore cuts the path short, and
+                        // "C:\v1.2\req.txt" yields "C:\v1-Processed.txt".
+                        file = openFileDialog1.FileName.Split('.')[0] + "-Processed.txt";
+                        file2 = openFileDialog1.FileName.Split('.')[0] + "-Dependencies.txt";
+
+                        if (File.Exists(file)) // if file is already exist then delete it.
+                        {
+                            File.Delete(file);
+                        }
+                        if (File.Exists(file2)) // if file is already exist then delete it.
+                        {
+                            File.Delete(file2);
+                        }
+
+                        label1.Text = "";
+                        listBox_Relationships.Items.Clear();
+                        listBox_Entities1.Items.Clear();
+                        listBox_attributes.Items.Clear();
+                        progressBar1.Value = 0;
+
+                        // Each space in the path becomes ">" before it is passed as the argument,
+                        // so a path with spaces still reaches the extractor as one token. For
+                        // example, "C:\My Docs\a.txt" becomes "C:\My>Docs\a.txt>".
+                        string[] fiName = openFileDialog1.FileName.Split(' ');
+
+                        string fileName = "";
+
+                        foreach (var name in fiName)
+                        {
+                            fileName = fileName + name + ">";
+                        }
+
+                        System.Diagnostics.Process process2 = new System.Diagnostics.Process();
+                        // The relative path resolves against the current working directory, not
+                        // the executable's folder.
+                        process2.StartInfo.FileName = @"Dependency\Dependency_Extractor.exe";
+                        process2.StartInfo.Arguments = fileName + " Other";
+                        process2.Start();
+                        // The wait blocks the UI thread until the extractor exits. The processed
+                        // file must exist before it is read below, so a failed run surfaces there
+                        // as a file-not-found message.
+                        process2.WaitForExit();
+
+
+                        string file1 = openFileDialog1.FileName.Split('.')[0] + "-Processed.txt";
+                        string[] readtext = System.IO.File.ReadAllLines(file1);
+
+                        // The bar advances one step per input line but its maximum is half the
+                        // line count. With the default step the value clamps at the maximum, so it
+                        // reaches full at about the halfway mark and stays there.
+                        progressBar1.Maximum = readtext.Length / 2;
+
+
+
+
+                        string[] path = openFileDialog1.FileName.Split('.');
+
+
+                        string path1 = path[0] + "-Dependencies.txt";
+
+                        StreamWriter streamWriterfinaltest;
+
+
+                        if (!File.Exists(path1))
+                        {
+                            // Create a file to write to.
+                            streamWriterfinaltest = File.CreateText(path1);
+                            // The dependencies file is hidden right after creation, before
+                            // anything is written to it. Later steps read it by the same derived
+                            // name.
+                            File.SetAttributes(path1, System.IO.FileAttributes.Hidden);
+
+                        }
+
+                        else
+                        {
+                            // This branch is reached only if the file reappeared after the delete
+                            // above, for example by being written by the extractor.
+                            File.Delete(path1);
+                            streamWriterfinaltest = File.CreateText(path1);
+                            File.SetAttributes(path1, System.IO.FileAttributes.Hidden);
+
+                        }
+
+
+                        for (int i = 0; i < readtext.Length; i++)
+                        {
+
+
+                            if (!readtext[i].Trim(' ').StartsWith("Sentence #"))
+                            {
+                                if (readtext[i].Trim(' ').StartsWith("["))
+                                {
+                                    // Runs of consecutive "[" lines are joined on one output line,
+                                    // each ending in ";". A newline is written only before the
+                                    // first and after the last line of a run. This indexes the
+                                    // previous line, so a "[" on the first line would go out of
+                                    // range.
+                                    if (!readtext[i - 1].Trim(' ').StartsWith("["))
+                                        streamWriterfinaltest.Write('\n');
+                                    streamWriterfinaltest.Write(readtext[i].Trim(' ').TrimEnd('\n') + ";");
+                                    // This also indexes the next line, so a "[" on the last line
+                                    // of the processed file throws, and the handler below reports
+                                    // it in a message box.
+                                    if (!readtext[i + 1].Trim(' ').StartsWith("["))
+                                        streamWriterfinaltest.Write('\n');
+
+                                }
+                                // A "(ROOT" line opens a parse tree on a new line, marked "->".
+                                // The next check also starts with "(", so this line is written a
+                                // second time right after the marker.
+                                if (readtext[i].Trim(' ').StartsWith("(ROOT"))
+                                    streamWriterfinaltest.Write('\n' + "->" + readtext[i]);
+                                if (readtext[i].Trim(' ').StartsWith("("))
+                                    streamWriterfinaltest.Write(readtext[i]);
+
+                                // A "root" dependency line starts a new output line marked "=>".
+                                // The following check appends the line itself with ";".
+                                if (readtext[i].Trim(' ').StartsWith("root"))
+                                    streamWriterfinaltest.Write('\n' + "=>");
+                                // Any other line longer than one character is appended with ";",
+                                // unless it is a tree line or ends with ".". The length check
+                                // skips blank and one-character lines. "[" lines also pass this
+                                // check, so they are written twice.
+                                if (readtext[i].Trim(' ').Length > 1 && !readtext[i].Trim(' ').StartsWith("(") && !readtext[i].Trim(' ').EndsWith("."))
+                                    streamWriterfinaltest.Write(readtext[i].TrimEnd(' ').TrimEnd('\n') + ";");
+
+
+                            }
+                            progressBar1.PerformStep();
+
+                        }
+                        streamWriterfinaltest.Close();
+                    }
+                }
+                if (radioButton_UsecaseScenario.Checked)
+                {
+                    DialogResult msg_show = MessageBox.Show("Do you want to genrate Type Dependencies ?", "Info", MessageBoxButtons.YesNo);
+                    if (msg_show == DialogResult.No)//Type Dependency Initiation
+                        return;
+
+                    string file;
+                    string file2;
+                    file = openFileDialog1.FileName.Split('.')[0] + "-Processed.txt";
+                    file2 = openFileDialog1.FileName.Split('.')[0] + "-Dependencies.txt";
+
+                    if (File.Exists(file)) // if file is already exist then delete it.
+                    {
+                        File.Delete(file);
+                    }
+                    if (File.Exists(file2)) // if file is already exist then delete it.
+                    {
+                        File.Delete(file2);
+                    }
+
+                    label1.Text = "";
+                    listBox_Relationships.Items.Clear();
+                    listBox_Entities1.Items.Clear();
+                    listBox_attributes.Items.Clear();
+                    progressBar1.Value = 0;
+
+                    string[] fiName = openFileDialog1.FileName.Split(' ');
+
+                    string fileName = "";
+
+                    foreach (var name in fiName)
+                    {
+                        fileName = fileName + name + ">";
+                    }
+
+                    System.Diagnostics.Process process2 = new System.Diagnostics.Process();
+                    process2.StartInfo.FileName = @"Dependency\Dependency_Extractor.exe";
+                    process2.StartInfo.Arguments = fileName + " usecase";
+                    process2.Start();
+                    process2.WaitForExit();
+
+
+                    string file1 = openFileDialog1.FileName.Split('.')[0] + "-Processed.txt";
+                    string[] readtext = System.IO.File.ReadAllLines(file1);
+
+
+
+
+
+                    progressBar1.Maximum = readtext.Length / 2;
+
+
+
+
+                    string[] path = openFileDialog1.FileName.Split('.');
+
+
+                    string path1 = path[0] + "-Dependencies.txt";
+
+                    StreamWriter streamWriterfinaltest;
+
+
+                    if (!File.Exists(path1))
+                    {
+                        // Create a file to write to.
+                        streamWriterfinaltest = File.CreateText(path1);
+                        File.SetAttributes(path1, System.IO.FileAttributes.Hidden);
+
+                    }
+
+                    else
+                    {
+                        File.Delete(path1);
+                        streamWriterfinaltest = File.CreateText(path1);
+                        File.SetAttributes(path1, System.IO.FileAttributes.Hidden);
+
+                    }
+
+                    string[] GetTermRoot = new string[] { };
+
+
+                    for (int i = 0; i < readtext.Length; i++)
+                    {
+
+
+                        // A line starting with a digit 1–9 is treated as a numbered scenario step.
+                        // Its text before the first ">" becomes the label that prefixes the
+                        // following tree and dependency lines. Steps starting with "0" are not
+                        // matched.
+                        if (readtext[i].Trim(' ').Length > 3 && (readtext[i].Trim(' ').StartsWith("1") || readtext[i].Trim(' ').StartsWith("2") || readtext[i].Trim(' ').StartsWith("3") || readtext[i].Trim(' ').StartsWith("4") || readtext[i].Trim(' ').StartsWith("5") || readtext[i].Trim(' ').StartsWith("6") || readtext[i].Trim(' ').StartsWith("7") || readtext[i].Trim(' ').StartsWith("8") || readtext[i].Trim(' ').StartsWith("9")))
+                        {
+
+                            GetTermRoot = readtext[i].Trim(' ').Split('>');
+
+                        }
+
+
+                        else if (readtext[i].Trim(' ').Length > 3 && (!readtext[i].Trim(' ').StartsWith("Sentence #") && !readtext[i].Trim(' ').StartsWith("1") && !readtext[i].Trim(' ').StartsWith("2") && !readtext[i].Trim(' ').StartsWith("3") && !readtext[i].Trim(' ').StartsWith("4") && !readtext[i].Trim(' ').StartsWith("5") && !readtext[i].Trim(' ').StartsWith("6") && !readtext[i].Trim(' ').StartsWith("7") && !readtext[i].Trim(' ').StartsWith("8") && !readtext[i].Trim(' ').StartsWith("9") && !readtext[i].Trim(' ').StartsWith("-")))
+                        {
+                            if (readtext[i].Trim(' ').StartsWith("["))
+                            {
+                                if (!readtext[i - 1].Trim(' ').StartsWith("["))
+                                    streamWriterfinaltest.Write('\n');
+                                streamWriterfinaltest.Write(readtext[i].TrimEnd(' ').TrimEnd('\n') + ";");
+                                if (!readtext[i + 1].Trim(' ').StartsWith("["))
+                                    streamWriterfinaltest.Write('\n');
+
+                            }
+                            if (readtext[i].Trim(' ').StartsWith("(ROOT"))
+                                streamWriterfinaltest.Write('\n' + GetTermRoot[0].Trim(' ').TrimEnd('-') + "->" + readtext[i]);
+                            if (readtext[i].Trim(' ').StartsWith("("))
+                                streamWriterfinaltest.Write(readtext[i]);
+                            // "Action" and "Error" lines each start their own output line. They
+                            // are excluded from the generic ";" append below, so they are not
+                            // written twice.
+                            if (readtext[i].Trim(' ').StartsWith("Action"))
+                                streamWriterfinaltest.Write('\n' + readtext[i].Trim(' '));
+                            if (readtext[i].Trim(' ').StartsWith("Error"))
+                                streamWriterfinaltest.Write('\n' + readtext[i].Trim(' '));
+                            if (readtext[i].Trim(' ').StartsWith("root"))
+                                streamWriterfinaltest.Write('\n' + GetTermRoot[0].Trim(' ').TrimEnd('-') + "=>");
+                            if (readtext[i].Trim(' ').Length > 1 && !readtext[i].Trim(' ').StartsWith("(") && !readtext[i].Trim(' ').EndsWith(".") && !readtext[i].Trim(' ').StartsWith("Action") && !readtext[i].Trim(' ').StartsWith("Error"))
+                                streamWriterfinaltest.Write(readtext[i].Trim(' ').TrimEnd('\n') + ";");
+                        }
+
+                        progressBar1.PerformStep();
+
+                    }
+                    streamWriterfinaltest.Close();
+                }
+
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+
+            }
+
+        }
+
+
+    }
+}
