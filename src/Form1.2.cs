@@ -78,17 +78,18 @@ namespace ERD_Extractor
                             bool isSecond = false;
                             for (int j = 0; j < this.listBox_Entities1.Items.Count; j++)
                             {
-                                if (this.listBox_Relationships.Items[i].ToString().Trim(' ').Split('(')[0].Trim(' ').ToLower() == this.listBox_Entities1.Items[j].ToString().Trim(' ').Split('-')[0].Trim(' ').ToLower())
+                                if (this.listBox_Relationships.Items[i].ToString().Trim(' ').Split('(')[0].Trim(' ').TrimEnd('*').TrimEnd('1').TrimEnd('>').ToLower() == this.listBox_Entities1.Items[j].ToString().Trim(' ').Split('-')[0].Trim(' ').ToLower())
                                     isFirst = true;
                             }
                             for (int j = 0; j < this.listBox_Entities1.Items.Count; j++)
                             {
                                 // The second entity is the text after the first ')'; an entry with
                                 // no ')' throws here.
-                                if (this.listBox_Relationships.Items[i].ToString().Trim(' ').Split(')')[1].Trim(' ').ToLower() == this.listBox_Entities1.Items[j].ToString().Trim(' ').Split('-')[0].Trim(' ').ToLower())
+                                if (this.listBox_Relationships.Items[i].ToString().Trim(' ').Split(')')[1].Trim(' ').TrimEnd('*').TrimEnd('1').TrimEnd('>').ToLower() == this.listBox_Entities1.Items[j].ToString().Trim(' ').Split('-')[0].Trim(' ').ToLower())
                                     isSecond = true;
                             }
-                            // A relation survives only if both of its entities are still listed.
+                            // A relation survives only if both of its entities are still listed; the
+                            // cardinality markers (">1", ">*") after a name are not part of it.
                             if (isFirst && isSecond)
                                 temp.Add(this.listBox_Relationships.Items[i].ToString());
                         }

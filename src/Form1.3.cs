@@ -151,6 +151,7 @@ namespace ERD_Extractor
                 {
                     // Only a confirmed dialog changes the shown path.
                     label_filepath_operations.Text = openFileDialog1.FileName;
+                    button_extract_operations.Enabled = true;
                 }
             }
             catch (Exception ex)

@@ -26,7 +26,7 @@ namespace ERD_Extractor
                 List<string> Alternative_op = new List<string>();
                 List<string> Internal_op = new List<string>();
                 List<string> External_op = new List<string>();
-                string Dependencypath = label_filePath.Text.Split('.')[0] + "-Dependencies.txt";
+                string Dependencypath = label_filepath_operations.Text.Split('.')[0] + "-Dependencies.txt";
                 string[] readDependency = File.ReadAllLines(Dependencypath);
                 string[] subject_verb_one = new string[0];
                 List<string> RichDipendency = new List<string>();

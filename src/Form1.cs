@@ -383,6 +383,134 @@ namespace ERD_Extractor
 
         }
 
+        private void button_Start_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string[] readDependency = File.ReadAllLines(label_filePath.Text.Split('.')[0] + "-Dependencies.txt");
+                listBox_Entities1.Items.Clear();
+                listBox_attributes.Items.Clear();
+                listBox_Relationships.Items.Clear();
+                label1.Text = "";
+                lemmas.Clear();
+
+                List<string> nouns = new List<string>(); // the name of every noun token of the text
+                List<string> entities = new List<string>(); // in the order they first occur
+                Dictionary<string, List<string>> attributes = new Dictionary<string, List<string>>();
+                List<string> sentence_nouns = new List<string>(); // "word-n" of each noun of the sentence
+
+                foreach (string dependency_line in readDependency)
+                {
+                    string line = dependency_line.Trim(' ');
+                    // Use-case step lines are read after their "#" label, as find_relation does.
+                    if (radioButton_UsecaseScenario.Checked && line.Length > 0 && char.IsDigit(line[0]))
+                        line = line.Split('#')[1].TrimStart("MainAlternativeExtension".ToCharArray());
+
+                    if (line.StartsWith("["))
+                    {
+                        lemmas.AddRange(line.TrimEnd(';').Split(';'));
+                    }
+                    else if (line.StartsWith("->"))
+                    {
+                        // The Dependencies step writes the tree line twice; each token is read once.
+                        string tree = line.Substring(2);
+                        if (tree.Length % 2 == 0 && tree.Substring(0, tree.Length / 2) == tree.Substring(tree.Length / 2))
+                            tree = tree.Substring(tree.Length / 2);
+                        posTaggs = tree.Split('(');
+                        sentence_nouns.Clear();
+                        int word_number = 0;
+                        foreach (string posTag in posTaggs)
+                        {
+                            // A token reads like "NN student) ": the tag, then the word.
+                            string[] parts = posTag.Trim(' ').Trim(')').Trim(' ').Split(' ');
+                            if (parts.Length < 2)
+                                continue;
+                            word_number++;
+                            if (parts[0] == "NN" || parts[0] == "NNS" || parts[0] == "NNP" || parts[0] == "NNPS")
+                            {
+                                sentence_nouns.Add(parts[1] + "-" + word_number);
+                                nouns.Add(noun_Name(parts[1] + "-" + word_number));
+                            }
+                        }
+                    }
+                    else if (line.StartsWith("=>"))
+                    {
+                        // A noun that is the object of have/has whose subject is the noun E is an
+                        // attribute of E. Every other noun is an entity.
+                        string[] dependencies = line.Substring(2).TrimEnd(';').Split(';');
+                        List<string> attribute_nouns = new List<string>();
+                        foreach (string dobj in dependencies)
+                        {
+                            if (!dobj.StartsWith("dobj(has-") && !dobj.StartsWith("dobj(have-"))
+                                continue;
+                            string verb = dobj.Split('(')[1].Split(',')[0];
+                            string attribute = dobj.Split(',')[1].Trim(' ').TrimEnd(')');
+                            foreach (string nsubj in dependencies)
+                            {
+                                if (!nsubj.StartsWith("nsubj(" + verb + ","))
+                                    continue;
+                                string subject = nsubj.Split(',')[1].Trim(' ').TrimEnd(')');
+                                if (sentence_nouns.Contains(subject) && sentence_nouns.Contains(attribute))
+                                {
+                                    if (!attributes.ContainsKey(noun_Name(subject)))
+                                        attributes[noun_Name(subject)] = new List<string>();
+                                    attributes[noun_Name(subject)].Add(noun_Name(attribute));
+                                    attribute_nouns.Add(attribute);
+                                }
+                            }
+                        }
+                        foreach (string noun in sentence_nouns)
+                        {
+                            if (!attribute_nouns.Contains(noun) && !entities.Contains(noun_Name(noun)))
+                                entities.Add(noun_Name(noun));
+                        }
+                    }
+                }
+
+                foreach (string entity in entities)
+                {
+                    listBox_Entities1.Items.Add(entity);
+                    if (attributes.ContainsKey(entity))
+                    {
+                        foreach (string attribute in attributes[entity])
+                            listBox_attributes.Items.Add(attribute);
+                    }
+                    attach_Attributes();
+                }
+                // Each entity becomes "name-count", as button_filter reads it.
+                for (int i = 0; i < listBox_Entities1.Items.Count; i++)
+                {
+                    string entity = listBox_Entities1.Items[i].ToString();
+                    listBox_Entities1.Items[i] = entity + "-" + nouns.FindAll(noun => noun == entity).Count;
+                }
+                button_relation.Enabled = true;
+                button_SaveERD.Enabled = true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        // A noun token ("word-n") is named by the Lemma of its "[Text=... Lemma=...]" line, in lower case.
+        private string noun_Name(string token)
+        {
+            string word = token.Substring(0, token.LastIndexOf('-'));
+            string name = word.ToLower();
+            foreach (string lemma in lemmas)
+            {
+                if (lemma.StartsWith("[Text=" + word + " "))
+                {
+                    foreach (string field in lemma.TrimEnd(']').Split(' '))
+                    {
+                        if (field.StartsWith("Lemma="))
+                            name = field.Substring(6).ToLower();
+                    }
+                }
+            }
+            return name;
+        }
+
 
     }
 }

@@ -90,9 +90,9 @@ namespace ERD_Extractor
 
                         List<string> dependencies_new2 = new List<string>();
 
-                        // Entries shorter than two characters, or containing ')', are dropped. An
-                        // entry still ending in ')' after the split is skipped rather than parsed.
-                        foreach (string dep in dependencies_new) { if (dep.Trim(' ').Length >= 2 && !dep.Trim(' ').Contains(")")) { dependencies_new2.Add(dep.Trim(' ')); } }
+                        // Entries shorter than two characters, or without ')', are dropped, so only
+                        // well-formed "rel(governor-n, dependent-m)" entries are parsed.
+                        foreach (string dep in dependencies_new) { if (dep.Trim(' ').Length >= 2 && dep.Trim(' ').Contains(")")) { dependencies_new2.Add(dep.Trim(' ')); } }
 
 
                         // The verb is declared once per sentence and not reset for each entry. A
