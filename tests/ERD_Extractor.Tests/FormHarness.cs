@@ -40,7 +40,8 @@ namespace ERD_Extractor.Tests
 
         public T Get<T>(string field) => (T)typeof(Form1).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
 
-        public void Click(string handler) => typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { null, EventArgs.Empty });
+        // Raises the button's Click event, so the handler runs as it is wired.
+        public void Click(string button) => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<Button>(button), new object[] { EventArgs.Empty });
 
         public string[] Items(string listBox) => Get<ListBox>(listBox).Items.Cast<object>().Select(item => item.ToString()).ToArray();
 
@@ -51,6 +52,20 @@ namespace ERD_Extractor.Tests
             File.WriteAllText(path, text);
             Get<OpenFileDialog>("openFileDialog1").FileName = path;
             Get<Label>("label_filePath").Text = path;
+            return path;
+        }
+
+        public const string UseCase = "1#Main->The customer has a card and a pin.\n2#Main->The customer inserts the card.\n" +
+            "3#Main->The customer enters the pin.\nAction Constant_words PIN\n4#Main->The system validates the pin.\n" +
+            "4a#Extension->The pin is not valid.\nError Invalid pin#4a\nAction GOTO 3 4a\n5a#Alternative->The customer clicks the cancel button.\n";
+
+        // Chooses the input as Browse does, checks its kind, then runs Dependencies and Start.
+        public string Extract(string name, string text, string radioButton = "radioButton_Requirements")
+        {
+            Get<RadioButton>(radioButton).Checked = true;
+            string path = Choose(name, text);
+            Click("button_Dependencies");
+            Click("button_Start");
             return path;
         }
 
