@@ -151,8 +151,6 @@ namespace Dependency_Extractor
                     tags.Add(tag);
                     if (tag == "CC" || Subordinators.Contains(word))
                         nounSeen = verbSeen = false;
-                    if (IsVerb(i))
-                        verbSeen = true;
                 }
                 else if (tags[p] == "MD" || tags[p] == "TO" || Do.Contains(prev))
                     tags.Add("VB");
