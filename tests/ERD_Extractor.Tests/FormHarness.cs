@@ -4,15 +4,14 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using ERD_Extractor;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ERD_Extractor.Tests
 {
-    // Form1 as Program starts it, with its private handlers and fields reached by reflection. Message
-    // boxes the handlers show are answered with Answer and their texts kept in Messages.
+    // Form1 as Program starts it, with its private fields reached by reflection. Message boxes the
+    // handlers show are answered with Answer and their texts kept in Messages.
     public class FormHarness : IDisposable
     {
         public readonly Form1 Form = new Form1();
