@@ -449,7 +449,8 @@ namespace ERD_Extractor
                     }
 
                     // Removes entries whose text is identical when compared case-insensitively
-                    // after trimming.
+                    // after trimming. After a removal the entry now at i is compared again from
+                    // the start, so no two identical entries stay.
                     if (listBox_Relationships.Items.Count >= 2)
                     {
                         for (int i = 0; i < listBox_Relationships.Items.Count; i++)
@@ -459,6 +460,8 @@ namespace ERD_Extractor
                                 if (i != j && listBox_Relationships.Items[i].ToString().Trim(' ').ToLower() == listBox_Relationships.Items[j].ToString().Trim(' ').ToLower())
                                 {
                                     listBox_Relationships.Items.RemoveAt(i);
+                                    i--;
+                                    break;
                                 }
                             }
                         }

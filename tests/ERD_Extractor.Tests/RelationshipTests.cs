@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -28,6 +29,20 @@ namespace ERD_Extractor.Tests
                 harness.Click("button_relation");
                 Assert.NotEmpty(harness.Items("listBox_Relationships"));
                 Assert.All(harness.Items("listBox_Relationships"), relation => Assert.StartsWith("member>1 (", relation));
+            }
+        }
+
+        [Fact]
+        public void Each_relationship_row_is_listed_once()
+        {
+            using (var harness = new FormHarness())
+            {
+                harness.Extract("story.txt", "As a student, I want to borrow a book from the library. As a librarian, I want to add a book to the catalog. " +
+                    "As a student, I want to reserve a room.", "radioButton_UserStories");
+                harness.Click("button_relation");
+                string[] relationships = harness.Items("listBox_Relationships");
+                Assert.NotEmpty(relationships);
+                Assert.Equal(relationships.Distinct(), relationships);
             }
         }
 
