@@ -412,11 +412,7 @@ namespace ERD_Extractor
                     }
                     else if (line.StartsWith("->"))
                     {
-                        // The Dependencies step writes the tree line twice; each token is read once.
-                        string tree = line.Substring(2);
-                        if (tree.Length % 2 == 0 && tree.Substring(0, tree.Length / 2) == tree.Substring(tree.Length / 2))
-                            tree = tree.Substring(tree.Length / 2);
-                        posTaggs = tree.Split('(');
+                        posTaggs = line.Substring(2).Split('(');
                         sentence_nouns.Clear();
                         int word_number = 0;
                         foreach (string posTag in posTaggs)

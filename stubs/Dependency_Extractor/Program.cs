@@ -98,7 +98,8 @@ namespace Dependency_Extractor
             output.AppendLine(sentence);
             for (int i = 1; i < words.Count; i++)
                 output.AppendLine("[Text=" + words[i] + " PartOfSpeech=" + tags[i] + " Lemma=" + Lemma(i) + "]");
-            output.Append("(ROOT (S");
+            output.AppendLine("(ROOT");
+            output.Append("  (S");
             for (int i = 1; i < words.Count; i++)
                 output.Append(" (" + tags[i] + " " + words[i] + ")");
             output.AppendLine("))");
