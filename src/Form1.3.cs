@@ -10,7 +10,7 @@ namespace ERD_Extractor
         /// Scans the tagged tokens for the entity and appends a cardinality marker to it, based on
         /// the word before the match or on the noun's own tag.
         /// </summary>
-        void Cardinality (string [] posTaggs , string Entity)
+        void Cardinality (string [] posTaggs , ref string Entity)
         {
             try
             { 
@@ -100,9 +100,9 @@ namespace ERD_Extractor
             try
             {
                 string filePath = label_filePath.Text;
-                // The output name keeps the text before the first dot and adds "-ERD.txt", so
+                // The output name is the input's path without its extension and "-ERD.txt", so
                 // "C:\in\req.txt" becomes "C:\in\req-ERD.txt".
-                string newFilePath = filePath.Split('.')[0] + "-ERD.txt";
+                string newFilePath = Path.ChangeExtension(filePath, null) + "-ERD.txt";
                 StreamWriter streamWriter;
                 // An existing output file is deleted and recreated, so each save replaces the
                 // whole file.

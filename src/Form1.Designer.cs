@@ -122,14 +122,14 @@ namespace ERD_Extractor
                 {
 
                     if (lastaction == "External") {
-                        if (!(listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") && ((listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("presenetd")) || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("display"))))
+                        if (!(listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") && ((listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("presented")) || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("display"))))
                             foreach (String pri in lines)
                                 listOfCrossings.ForEach(ntiity => { if (ntiity.Trim(' ').Length >= 2 && pri.Trim(' ').Contains(ntiity.Trim(' '))) { listBox_external_action.Items.Add("VARIABLE--> : (" + ntiity.Trim(' ') + " )"); listBox_alternative_action.Items.Add(""); listBox_Internal_action.Items.Add(""); listBox_Internal_Alternative.Items.Add(""); } });
                     }
 
 
                     if (lastaction == "External_Alternative") {
-                        if (!(listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") && ((listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("presenetd")) || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("display"))))
+                        if (!(listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") && ((listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("presented")) || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("display"))))
                             foreach (String pri in lines)
                                 listOfCrossings.ForEach(ntiity => { if (ntiity.Trim(' ').Length >= 2 && pri.Trim(' ').Contains(ntiity.Trim(' '))) { listBox_alternative_action.Items.Add("{VARIABLE}: (" + ntiity.Trim(' ') + " )"); listBox_external_action.Items.Add(""); listBox_Internal_action.Items.Add(""); listBox_Internal_Alternative.Items.Add(""); } });
                     }
@@ -137,7 +137,7 @@ namespace ERD_Extractor
 
                     if (lastaction == "Internal")
                     {
-                        if (!(listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("presented") && (listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("navigate") || listBox_Internal_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("display"))))
+                        if (!(listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("presented") && (listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("navigate") || listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("display"))))
                             foreach (String pri in lines)
                                 listOfCrossings.ForEach(ntiity =>
                                 {
@@ -150,7 +150,7 @@ namespace ERD_Extractor
 
                     if (lastaction == "Internal_Alternative")
                     {
-                        if (!(listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("presented") && ((listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("navigate") || listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("presenetd")) || listBox_Internal_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("display"))))
+                        if (!(listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("presented") && ((listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("navigate") || listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("presented")) || listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("display"))))
                             foreach (String pri in lines)
                                 listOfCrossings.ForEach(ntiity =>
                                 {

@@ -107,11 +107,10 @@ namespace ERD_Extractor
                     {
                         string file;
                         string file2;
-                        // Both output names are built from the text before the first '.' in the
-                        // full path. A dot in a folder name therefore cuts the path short, and
-                        // "C:\v1.2\req.txt" yields "C:\v1-Processed.txt".
-                        file = openFileDialog1.FileName.Split('.')[0] + "-Processed.txt";
-                        file2 = openFileDialog1.FileName.Split('.')[0] + "-Dependencies.txt";
+                        // Both output names are the input's path without its extension, so
+                        // "C:\v1.2\req.txt" yields "C:\v1.2\req-Processed.txt".
+                        file = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Processed.txt";
+                        file2 = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Dependencies.txt";
 
                         if (File.Exists(file)) // if file is already exist then delete it.
                         {
@@ -152,7 +151,7 @@ namespace ERD_Extractor
                         process2.WaitForExit();
 
 
-                        string file1 = openFileDialog1.FileName.Split('.')[0] + "-Processed.txt";
+                        string file1 = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Processed.txt";
                         string[] readtext = System.IO.File.ReadAllLines(file1);
 
                         // The bar advances one step per input line but its maximum is half the
@@ -163,10 +162,10 @@ namespace ERD_Extractor
 
 
 
-                        string[] path = openFileDialog1.FileName.Split('.');
+                        string path = Path.ChangeExtension(openFileDialog1.FileName, null);
 
 
-                        string path1 = path[0] + "-Dependencies.txt";
+                        string path1 = path + "-Dependencies.txt";
 
                         StreamWriter streamWriterfinaltest;
 
@@ -251,8 +250,8 @@ namespace ERD_Extractor
 
                     string file;
                     string file2;
-                    file = openFileDialog1.FileName.Split('.')[0] + "-Processed.txt";
-                    file2 = openFileDialog1.FileName.Split('.')[0] + "-Dependencies.txt";
+                    file = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Processed.txt";
+                    file2 = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Dependencies.txt";
 
                     if (File.Exists(file)) // if file is already exist then delete it.
                     {
@@ -285,7 +284,7 @@ namespace ERD_Extractor
                     process2.WaitForExit();
 
 
-                    string file1 = openFileDialog1.FileName.Split('.')[0] + "-Processed.txt";
+                    string file1 = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Processed.txt";
                     string[] readtext = System.IO.File.ReadAllLines(file1);
 
 
@@ -297,10 +296,10 @@ namespace ERD_Extractor
 
 
 
-                    string[] path = openFileDialog1.FileName.Split('.');
+                    string path = Path.ChangeExtension(openFileDialog1.FileName, null);
 
 
-                    string path1 = path[0] + "-Dependencies.txt";
+                    string path1 = path + "-Dependencies.txt";
 
                     StreamWriter streamWriterfinaltest;
 
@@ -387,7 +386,7 @@ namespace ERD_Extractor
         {
             try
             {
-                string[] readDependency = File.ReadAllLines(label_filePath.Text.Split('.')[0] + "-Dependencies.txt");
+                string[] readDependency = File.ReadAllLines(Path.ChangeExtension(label_filePath.Text, null) + "-Dependencies.txt");
                 listBox_Entities1.Items.Clear();
                 listBox_attributes.Items.Clear();
                 listBox_Relationships.Items.Clear();

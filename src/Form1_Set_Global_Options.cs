@@ -20,10 +20,9 @@ namespace ERD_Extractor
             try
             {
                 string filename = label_filePath.Text;
-                // The path is cut at its first dot, so "C:\data\reqs.txt" gives
-                // "C:\data\reqs-Dependencies.txt". A dot earlier in the folder path would cut the
-                // name there instead.
-                string filename2 = filename.Split('.')[0] + "-Dependencies.txt";
+                // The path loses its extension, so "C:\data\reqs.txt" gives
+                // "C:\data\reqs-Dependencies.txt".
+                string filename2 = Path.ChangeExtension(filename, null) + "-Dependencies.txt";
                 List<string> action_words = new List<string>();
                 string[] dependencies = new string[0];
 

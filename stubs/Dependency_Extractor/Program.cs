@@ -1,7 +1,7 @@
 // Stand-in for Dependency\Dependency_Extractor.exe, the outside English parser that the form starts and
 // that can't be had here. It is not a parser: it tags words and links them into typed dependencies
 // (Stanford style) by a few plain rules, and writes them in the parser's plain-text layout to
-// "<input path up to its first '.'>-Processed.txt".
+// "<input path without its extension>-Processed.txt".
 // Arguments: the input file's path with every space written as '>' and a '>' after each piece, then
 // "Other" (requirements or user stories, split into sentences at '.', '!' and '?') or "usecase"
 // (one step a line, "<step>#<Main|Alternative|Extension>-><sentence>", and "Action" and "Error" lines).
@@ -79,7 +79,7 @@ namespace Dependency_Extractor
                     if (sentence.Value.Trim().Length > 0)
                         Parse(Regex.Replace(sentence.Value.Trim(), @"\s+", " "), output);
             }
-            File.WriteAllText(input.Split('.')[0] + "-Processed.txt", output.ToString());
+            File.WriteAllText(Path.ChangeExtension(input, null) + "-Processed.txt", output.ToString());
         }
 
         static void Parse(string sentence, StringBuilder output)

@@ -60,5 +60,23 @@ namespace ERD_Extractor.Tests
                 Assert.EndsWith(" Relations \nmember>1 (borrows) book>*\nmember>1 (records) loan>1\n", erd);
             }
         }
+
+        [Fact]
+        public void Outputs_stand_beside_the_input_under_its_name_when_the_path_holds_dots()
+        {
+            using (var harness = new FormHarness())
+            {
+                Directory.CreateDirectory(Path.Combine(harness.Folder, "v1.2"));
+                string path = harness.Extract(Path.Combine("v1.2", "library.txt"), "A member borrows many books.");
+                harness.Click("button_relation");
+                harness.Click("button_SaveERD");
+                Assert.EndsWith(" Relations \nmember>1 (borrows) book>*\n", File.ReadAllText(path.Replace(".txt", "-ERD.txt")));
+
+                path = harness.Extract(Path.Combine("v1.2", "uc.v2.txt"), FormHarness.UseCase, "radioButton_UsecaseScenario");
+                harness.Get<Label>("label_filepath_operations").Text = path;
+                harness.Click("button_extract_operations");
+                Assert.Contains(harness.Items("listBox_external_action"), item => item.StartsWith("2 -  customer inserts"));
+            }
+        }
     }
 }

@@ -25,6 +25,22 @@ namespace ERD_Extractor.Tests
         }
 
         [Fact]
+        public void A_step_by_the_system_is_internal_and_a_display_it_presented_gets_no_variable_rows()
+        {
+            using (var harness = new FormHarness())
+            {
+                string path = harness.Extract("uc.txt", "1#Main->The customer has a card and a display.\n2#Main->The card is returned by the system.\n" +
+                    "3#Main->The system presented the display to the customer.\n", "radioButton_UsecaseScenario");
+                harness.Get<Label>("label_filepath_operations").Text = path;
+                harness.Click("button_extract_operations");
+                string[] internal_actions = harness.Items("listBox_Internal_action");
+                Assert.Contains(internal_actions, item => item.StartsWith("2 -  card returned"));
+                Assert.DoesNotContain("{customer }: (display )", internal_actions);
+                Assert.Contains("{customer}", internal_actions);
+            }
+        }
+
+        [Fact]
         public void Another_kind_of_input_is_refused_and_the_lists_stay()
         {
             using (var harness = new FormHarness())
