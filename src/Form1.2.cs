@@ -157,9 +157,9 @@ namespace ERD_Extractor
                                 if (i != j && !(temp.Contains(this.listBox_attributes.Items[j].ToString().Trim(' '))))
                                 {
                                     // Marks attribute j when it equals attribute i, or when i
-                                    // starts or ends with it; the StartsWith check lowercases only
-                                    // j. Example: "student_id" and "id" mark "id".
-                                    if (this.listBox_attributes.Items[i].ToString().ToLower().Trim(' ') == this.listBox_attributes.Items[j].ToString().ToLower().Trim(' ') || this.listBox_attributes.Items[i].ToString().Trim(' ').StartsWith(this.listBox_attributes.Items[j].ToString().ToLower().Trim(' ')) || this.listBox_attributes.Items[i].ToString().ToLower().Trim(' ').EndsWith(this.listBox_attributes.Items[j].ToString().ToLower().Trim(' ')))
+                                    // starts or ends with it, in any case. Example: "student_id"
+                                    // and "id" mark "id".
+                                    if (this.listBox_attributes.Items[i].ToString().ToLower().Trim(' ') == this.listBox_attributes.Items[j].ToString().ToLower().Trim(' ') || this.listBox_attributes.Items[i].ToString().ToLower().Trim(' ').StartsWith(this.listBox_attributes.Items[j].ToString().ToLower().Trim(' ')) || this.listBox_attributes.Items[i].ToString().ToLower().Trim(' ').EndsWith(this.listBox_attributes.Items[j].ToString().ToLower().Trim(' ')))
                                         temp.Add(this.listBox_attributes.Items[j].ToString());
                                 }
                             }

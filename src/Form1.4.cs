@@ -291,7 +291,10 @@ namespace ERD_Extractor
                             // just filled.
                             attachData_with_Operations(dataToProcess, changing);
                             listBox_Internal_action.Items.Add(" ");
-                            listBox_alternative_action.Items.Add(" ");
+                            if (ds_pos == "Main")
+                                listBox_alternative_action.Items.Add(" ");
+                            else
+                                listBox_external_action.Items.Add(" ");
                             listBox_Internal_Alternative.Items.Add(" ");
                         }
                         else
@@ -359,7 +362,7 @@ namespace ERD_Extractor
                             attachData_with_Operations(dataToProcess, changing);
                             listBox_external_action.Items.Add(" ");
                             listBox_alternative_action.Items.Add(" ");
-                            listBox_Internal_Alternative.Items.Add(" ");
+                            listBox_Internal_action.Items.Add(" ");
                         }
                     }
                 }

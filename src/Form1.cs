@@ -149,15 +149,14 @@ namespace ERD_Extractor
                         // file must exist before it is read below, so a failed run surfaces there
                         // as a file-not-found message.
                         process2.WaitForExit();
+                        process2.Dispose();
 
 
                         string file1 = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Processed.txt";
                         string[] readtext = System.IO.File.ReadAllLines(file1);
 
-                        // The bar advances one step per input line but its maximum is half the
-                        // line count. With the default step the value clamps at the maximum, so it
-                        // reaches full at about the halfway mark and stays there.
-                        progressBar1.Maximum = readtext.Length / 2;
+                        // The bar advances one step per input line, up to the line count.
+                        progressBar1.Maximum = readtext.Length;
 
 
 
@@ -192,6 +191,7 @@ namespace ERD_Extractor
                         }
 
 
+                        using (streamWriterfinaltest)
                         for (int i = 0; i < readtext.Length; i++)
                         {
 
@@ -216,11 +216,10 @@ namespace ERD_Extractor
 
                                 }
                                 // A "(ROOT" line opens a parse tree on a new line, marked "->".
-                                // The next check also starts with "(", so this line is written a
-                                // second time right after the marker.
+                                // The other tree lines are appended to it.
                                 if (readtext[i].Trim(' ').StartsWith("(ROOT"))
                                     streamWriterfinaltest.Write('\n' + "->" + readtext[i]);
-                                if (readtext[i].Trim(' ').StartsWith("("))
+                                else if (readtext[i].Trim(' ').StartsWith("("))
                                     streamWriterfinaltest.Write(readtext[i]);
 
                                 // A "root" dependency line starts a new output line marked "=>".
@@ -228,10 +227,9 @@ namespace ERD_Extractor
                                 if (readtext[i].Trim(' ').StartsWith("root"))
                                     streamWriterfinaltest.Write('\n' + "=>");
                                 // Any other line longer than one character is appended with ";",
-                                // unless it is a tree line or ends with ".". The length check
-                                // skips blank and one-character lines. "[" lines also pass this
-                                // check, so they are written twice.
-                                if (readtext[i].Trim(' ').Length > 1 && !readtext[i].Trim(' ').StartsWith("(") && !readtext[i].Trim(' ').EndsWith("."))
+                                // unless it is a tree line, a "[" line or ends with ".". The length
+                                // check skips blank and one-character lines.
+                                if (readtext[i].Trim(' ').Length > 1 && !readtext[i].Trim(' ').StartsWith("(") && !readtext[i].Trim(' ').StartsWith("[") && !readtext[i].Trim(' ').EndsWith("."))
                                     streamWriterfinaltest.Write(readtext[i].TrimEnd(' ').TrimEnd('\n') + ";");
 
 
@@ -239,7 +237,6 @@ namespace ERD_Extractor
                             progressBar1.PerformStep();
 
                         }
-                        streamWriterfinaltest.Close();
                     }
                 }
                 if (radioButton_UsecaseScenario.Checked)
@@ -282,6 +279,7 @@ namespace ERD_Extractor
                     process2.StartInfo.Arguments = fileName + " usecase";
                     process2.Start();
                     process2.WaitForExit();
+                    process2.Dispose();
 
 
                     string file1 = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Processed.txt";
@@ -291,7 +289,7 @@ namespace ERD_Extractor
 
 
 
-                    progressBar1.Maximum = readtext.Length / 2;
+                    progressBar1.Maximum = readtext.Length;
 
 
 
@@ -323,6 +321,7 @@ namespace ERD_Extractor
                     string[] GetTermRoot = new string[] { };
 
 
+                    using (streamWriterfinaltest)
                     for (int i = 0; i < readtext.Length; i++)
                     {
 
@@ -352,7 +351,7 @@ namespace ERD_Extractor
                             }
                             if (readtext[i].Trim(' ').StartsWith("(ROOT"))
                                 streamWriterfinaltest.Write('\n' + GetTermRoot[0].Trim(' ').TrimEnd('-') + "->" + readtext[i]);
-                            if (readtext[i].Trim(' ').StartsWith("("))
+                            else if (readtext[i].Trim(' ').StartsWith("("))
                                 streamWriterfinaltest.Write(readtext[i]);
                             // "Action" and "Error" lines each start their own output line. They
                             // are excluded from the generic ";" append below, so they are not
@@ -363,14 +362,13 @@ namespace ERD_Extractor
                                 streamWriterfinaltest.Write('\n' + readtext[i].Trim(' '));
                             if (readtext[i].Trim(' ').StartsWith("root"))
                                 streamWriterfinaltest.Write('\n' + GetTermRoot[0].Trim(' ').TrimEnd('-') + "=>");
-                            if (readtext[i].Trim(' ').Length > 1 && !readtext[i].Trim(' ').StartsWith("(") && !readtext[i].Trim(' ').EndsWith(".") && !readtext[i].Trim(' ').StartsWith("Action") && !readtext[i].Trim(' ').StartsWith("Error"))
+                            if (readtext[i].Trim(' ').Length > 1 && !readtext[i].Trim(' ').StartsWith("(") && !readtext[i].Trim(' ').StartsWith("[") && !readtext[i].Trim(' ').EndsWith(".") && !readtext[i].Trim(' ').StartsWith("Action") && !readtext[i].Trim(' ').StartsWith("Error"))
                                 streamWriterfinaltest.Write(readtext[i].Trim(' ').TrimEnd('\n') + ";");
                         }
 
                         progressBar1.PerformStep();
 
                     }
-                    streamWriterfinaltest.Close();
                 }
 
             }

@@ -75,11 +75,12 @@ namespace ERD_Extractor
                     if (dpend_line.TrimEnd(' ').StartsWith("=>"))
                     {
                         dependency_done = true;
-                        // A "=>" line with three or fewer characters after the marker stops
-                        // reading the whole file, not just this sentence.
+                        // A "=>" line with three or fewer characters after the marker is
+                        // skipped, and reading goes on with the next line.
                         if (dpend_line.Trim(' ').TrimStart('=').TrimStart('>').Trim(' ').Length <= 3)
                         {
-                            break;
+                            counter121++;
+                            continue;
                         }
 
 
@@ -491,6 +492,8 @@ namespace ERD_Extractor
                                         {
 
                                             listBox_Relationships.Items.RemoveAt(j);
+                                            if (j < i) i--;
+                                            j--;
                                         }
                                     }
                                 }
@@ -510,6 +513,7 @@ namespace ERD_Extractor
                                 if (ele1[0].Length <= 2)
                                 {
                                     listBox_Relationships.Items.RemoveAt(i);
+                                    i--;
                                 }
                             }
                         }
