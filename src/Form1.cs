@@ -105,20 +105,20 @@ namespace ERD_Extractor
                     DialogResult msg_show = MessageBox.Show("Do you want to genrate Type Dependencies ?", "Info", MessageBoxButtons.YesNo);
                     if (msg_show == DialogResult.Yes)//Type Dependency Initiation
                     {
-                        string file;
-                        string file2;
+                        string processed_file;
+                        string dependencies_file;
                         // Both output names are the input's path without its extension, so
                         // "C:\v1.2\req.txt" yields "C:\v1.2\req-Processed.txt".
-                        file = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Processed.txt";
-                        file2 = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Dependencies.txt";
+                        processed_file = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Processed.txt";
+                        dependencies_file = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Dependencies.txt";
 
-                        if (File.Exists(file)) // if file is already exist then delete it.
+                        if (File.Exists(processed_file)) // if file is already exist then delete it.
                         {
-                            File.Delete(file);
+                            File.Delete(processed_file);
                         }
-                        if (File.Exists(file2)) // if file is already exist then delete it.
+                        if (File.Exists(dependencies_file)) // if file is already exist then delete it.
                         {
-                            File.Delete(file2);
+                            File.Delete(dependencies_file);
                         }
 
                         label1.Text = "";
@@ -130,30 +130,29 @@ namespace ERD_Extractor
                         // Each space in the path becomes ">" before it is passed as the argument,
                         // so a path with spaces still reaches the extractor as one token. For
                         // example, "C:\My Docs\a.txt" becomes "C:\My>Docs\a.txt>".
-                        string[] fiName = openFileDialog1.FileName.Split(' ');
+                        string[] path_pieces = openFileDialog1.FileName.Split(' ');
 
                         string fileName = "";
 
-                        foreach (var name in fiName)
+                        foreach (var name in path_pieces)
                         {
                             fileName = fileName + name + ">";
                         }
 
-                        System.Diagnostics.Process process2 = new System.Diagnostics.Process();
+                        System.Diagnostics.Process process = new System.Diagnostics.Process();
                         // The relative path resolves against the current working directory, not
                         // the executable's folder.
-                        process2.StartInfo.FileName = @"Dependency\Dependency_Extractor.exe";
-                        process2.StartInfo.Arguments = fileName + " Other";
-                        process2.Start();
+                        process.StartInfo.FileName = @"Dependency\Dependency_Extractor.exe";
+                        process.StartInfo.Arguments = fileName + " Other";
+                        process.Start();
                         // The wait blocks the UI thread until the extractor exits. The processed
                         // file must exist before it is read below, so a failed run surfaces there
                         // as a file-not-found message.
-                        process2.WaitForExit();
-                        process2.Dispose();
+                        process.WaitForExit();
+                        process.Dispose();
 
 
-                        string file1 = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Processed.txt";
-                        string[] readtext = System.IO.File.ReadAllLines(file1);
+                        string[] readtext = System.IO.File.ReadAllLines(processed_file);
 
                         // The bar advances one step per input line, up to the line count.
                         progressBar1.Maximum = readtext.Length;
@@ -161,22 +160,17 @@ namespace ERD_Extractor
 
 
 
-                        string path = Path.ChangeExtension(openFileDialog1.FileName, null);
+                        StreamWriter streamWriter;
 
 
-                        string path1 = path + "-Dependencies.txt";
-
-                        StreamWriter streamWriterfinaltest;
-
-
-                        if (!File.Exists(path1))
+                        if (!File.Exists(dependencies_file))
                         {
                             // Create a file to write to.
-                            streamWriterfinaltest = File.CreateText(path1);
+                            streamWriter = File.CreateText(dependencies_file);
                             // The dependencies file is hidden right after creation, before
                             // anything is written to it. Later steps read it by the same derived
                             // name.
-                            File.SetAttributes(path1, System.IO.FileAttributes.Hidden);
+                            File.SetAttributes(dependencies_file, System.IO.FileAttributes.Hidden);
 
                         }
 
@@ -184,14 +178,14 @@ namespace ERD_Extractor
                         {
                             // This branch is reached only if the file reappeared after the delete
                             // above, for example by being written by the extractor.
-                            File.Delete(path1);
-                            streamWriterfinaltest = File.CreateText(path1);
-                            File.SetAttributes(path1, System.IO.FileAttributes.Hidden);
+                            File.Delete(dependencies_file);
+                            streamWriter = File.CreateText(dependencies_file);
+                            File.SetAttributes(dependencies_file, System.IO.FileAttributes.Hidden);
 
                         }
 
 
-                        using (streamWriterfinaltest)
+                        using (streamWriter)
                         for (int i = 0; i < readtext.Length; i++)
                         {
 
@@ -206,31 +200,31 @@ namespace ERD_Extractor
                                     // previous line, so a "[" on the first line would go out of
                                     // range.
                                     if (!readtext[i - 1].Trim(' ').StartsWith("["))
-                                        streamWriterfinaltest.Write('\n');
-                                    streamWriterfinaltest.Write(readtext[i].Trim(' ').TrimEnd('\n') + ";");
+                                        streamWriter.Write('\n');
+                                    streamWriter.Write(readtext[i].Trim(' ').TrimEnd('\n') + ";");
                                     // This also indexes the next line, so a "[" on the last line
                                     // of the processed file throws, and the handler below reports
                                     // it in a message box.
                                     if (!readtext[i + 1].Trim(' ').StartsWith("["))
-                                        streamWriterfinaltest.Write('\n');
+                                        streamWriter.Write('\n');
 
                                 }
                                 // A "(ROOT" line opens a parse tree on a new line, marked "->".
                                 // The other tree lines are appended to it.
                                 if (readtext[i].Trim(' ').StartsWith("(ROOT"))
-                                    streamWriterfinaltest.Write('\n' + "->" + readtext[i]);
+                                    streamWriter.Write('\n' + "->" + readtext[i]);
                                 else if (readtext[i].Trim(' ').StartsWith("("))
-                                    streamWriterfinaltest.Write(readtext[i]);
+                                    streamWriter.Write(readtext[i]);
 
                                 // A "root" dependency line starts a new output line marked "=>".
                                 // The following check appends the line itself with ";".
                                 if (readtext[i].Trim(' ').StartsWith("root"))
-                                    streamWriterfinaltest.Write('\n' + "=>");
+                                    streamWriter.Write('\n' + "=>");
                                 // Any other line longer than one character is appended with ";",
                                 // unless it is a tree line, a "[" line or ends with ".". The length
                                 // check skips blank and one-character lines.
                                 if (readtext[i].Trim(' ').Length > 1 && !readtext[i].Trim(' ').StartsWith("(") && !readtext[i].Trim(' ').StartsWith("[") && !readtext[i].Trim(' ').EndsWith("."))
-                                    streamWriterfinaltest.Write(readtext[i].TrimEnd(' ').TrimEnd('\n') + ";");
+                                    streamWriter.Write(readtext[i].TrimEnd(' ').TrimEnd('\n') + ";");
 
 
                             }
@@ -245,18 +239,18 @@ namespace ERD_Extractor
                     if (msg_show == DialogResult.No)//Type Dependency Initiation
                         return;
 
-                    string file;
-                    string file2;
-                    file = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Processed.txt";
-                    file2 = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Dependencies.txt";
+                    string processed_file;
+                    string dependencies_file;
+                    processed_file = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Processed.txt";
+                    dependencies_file = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Dependencies.txt";
 
-                    if (File.Exists(file)) // if file is already exist then delete it.
+                    if (File.Exists(processed_file)) // if file is already exist then delete it.
                     {
-                        File.Delete(file);
+                        File.Delete(processed_file);
                     }
-                    if (File.Exists(file2)) // if file is already exist then delete it.
+                    if (File.Exists(dependencies_file)) // if file is already exist then delete it.
                     {
-                        File.Delete(file2);
+                        File.Delete(dependencies_file);
                     }
 
                     label1.Text = "";
@@ -265,25 +259,24 @@ namespace ERD_Extractor
                     listBox_attributes.Items.Clear();
                     progressBar1.Value = 0;
 
-                    string[] fiName = openFileDialog1.FileName.Split(' ');
+                    string[] path_pieces = openFileDialog1.FileName.Split(' ');
 
                     string fileName = "";
 
-                    foreach (var name in fiName)
+                    foreach (var name in path_pieces)
                     {
                         fileName = fileName + name + ">";
                     }
 
-                    System.Diagnostics.Process process2 = new System.Diagnostics.Process();
-                    process2.StartInfo.FileName = @"Dependency\Dependency_Extractor.exe";
-                    process2.StartInfo.Arguments = fileName + " usecase";
-                    process2.Start();
-                    process2.WaitForExit();
-                    process2.Dispose();
+                    System.Diagnostics.Process process = new System.Diagnostics.Process();
+                    process.StartInfo.FileName = @"Dependency\Dependency_Extractor.exe";
+                    process.StartInfo.Arguments = fileName + " usecase";
+                    process.Start();
+                    process.WaitForExit();
+                    process.Dispose();
 
 
-                    string file1 = Path.ChangeExtension(openFileDialog1.FileName, null) + "-Processed.txt";
-                    string[] readtext = System.IO.File.ReadAllLines(file1);
+                    string[] readtext = System.IO.File.ReadAllLines(processed_file);
 
 
 
@@ -294,34 +287,29 @@ namespace ERD_Extractor
 
 
 
-                    string path = Path.ChangeExtension(openFileDialog1.FileName, null);
+                    StreamWriter streamWriter;
 
 
-                    string path1 = path + "-Dependencies.txt";
-
-                    StreamWriter streamWriterfinaltest;
-
-
-                    if (!File.Exists(path1))
+                    if (!File.Exists(dependencies_file))
                     {
                         // Create a file to write to.
-                        streamWriterfinaltest = File.CreateText(path1);
-                        File.SetAttributes(path1, System.IO.FileAttributes.Hidden);
+                        streamWriter = File.CreateText(dependencies_file);
+                        File.SetAttributes(dependencies_file, System.IO.FileAttributes.Hidden);
 
                     }
 
                     else
                     {
-                        File.Delete(path1);
-                        streamWriterfinaltest = File.CreateText(path1);
-                        File.SetAttributes(path1, System.IO.FileAttributes.Hidden);
+                        File.Delete(dependencies_file);
+                        streamWriter = File.CreateText(dependencies_file);
+                        File.SetAttributes(dependencies_file, System.IO.FileAttributes.Hidden);
 
                     }
 
-                    string[] GetTermRoot = new string[] { };
+                    string[] step_parts = new string[] { };
 
 
-                    using (streamWriterfinaltest)
+                    using (streamWriter)
                     for (int i = 0; i < readtext.Length; i++)
                     {
 
@@ -333,7 +321,7 @@ namespace ERD_Extractor
                         if (readtext[i].Trim(' ').Length > 3 && (readtext[i].Trim(' ').StartsWith("1") || readtext[i].Trim(' ').StartsWith("2") || readtext[i].Trim(' ').StartsWith("3") || readtext[i].Trim(' ').StartsWith("4") || readtext[i].Trim(' ').StartsWith("5") || readtext[i].Trim(' ').StartsWith("6") || readtext[i].Trim(' ').StartsWith("7") || readtext[i].Trim(' ').StartsWith("8") || readtext[i].Trim(' ').StartsWith("9")))
                         {
 
-                            GetTermRoot = readtext[i].Trim(' ').Split('>');
+                            step_parts = readtext[i].Trim(' ').Split('>');
 
                         }
 
@@ -343,27 +331,27 @@ namespace ERD_Extractor
                             if (readtext[i].Trim(' ').StartsWith("["))
                             {
                                 if (!readtext[i - 1].Trim(' ').StartsWith("["))
-                                    streamWriterfinaltest.Write('\n');
-                                streamWriterfinaltest.Write(readtext[i].TrimEnd(' ').TrimEnd('\n') + ";");
+                                    streamWriter.Write('\n');
+                                streamWriter.Write(readtext[i].TrimEnd(' ').TrimEnd('\n') + ";");
                                 if (!readtext[i + 1].Trim(' ').StartsWith("["))
-                                    streamWriterfinaltest.Write('\n');
+                                    streamWriter.Write('\n');
 
                             }
                             if (readtext[i].Trim(' ').StartsWith("(ROOT"))
-                                streamWriterfinaltest.Write('\n' + GetTermRoot[0].Trim(' ').TrimEnd('-') + "->" + readtext[i]);
+                                streamWriter.Write('\n' + step_parts[0].Trim(' ').TrimEnd('-') + "->" + readtext[i]);
                             else if (readtext[i].Trim(' ').StartsWith("("))
-                                streamWriterfinaltest.Write(readtext[i]);
+                                streamWriter.Write(readtext[i]);
                             // "Action" and "Error" lines each start their own output line. They
                             // are excluded from the generic ";" append below, so they are not
                             // written twice.
                             if (readtext[i].Trim(' ').StartsWith("Action"))
-                                streamWriterfinaltest.Write('\n' + readtext[i].Trim(' '));
+                                streamWriter.Write('\n' + readtext[i].Trim(' '));
                             if (readtext[i].Trim(' ').StartsWith("Error"))
-                                streamWriterfinaltest.Write('\n' + readtext[i].Trim(' '));
+                                streamWriter.Write('\n' + readtext[i].Trim(' '));
                             if (readtext[i].Trim(' ').StartsWith("root"))
-                                streamWriterfinaltest.Write('\n' + GetTermRoot[0].Trim(' ').TrimEnd('-') + "=>");
+                                streamWriter.Write('\n' + step_parts[0].Trim(' ').TrimEnd('-') + "=>");
                             if (readtext[i].Trim(' ').Length > 1 && !readtext[i].Trim(' ').StartsWith("(") && !readtext[i].Trim(' ').StartsWith("[") && !readtext[i].Trim(' ').EndsWith(".") && !readtext[i].Trim(' ').StartsWith("Action") && !readtext[i].Trim(' ').StartsWith("Error"))
-                                streamWriterfinaltest.Write(readtext[i].Trim(' ').TrimEnd('\n') + ";");
+                                streamWriter.Write(readtext[i].Trim(' ').TrimEnd('\n') + ";");
                         }
 
                         progressBar1.PerformStep();
