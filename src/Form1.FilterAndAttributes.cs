@@ -41,34 +41,34 @@ namespace ERD_Extractor
 
 
                 // Each line of label1 is one "entity(attr , ...)" line.
-                string[] relations = label1.Text.Trim(' ').Split('\n');
-                if (relations.Length >= 1)
+                string[] attribute_lines = label1.Text.Trim(' ').Split('\n');
+                if (attribute_lines.Length >= 1)
                 {
-                    List<string> remove_rel = new List<string>();
-                    for (int i = 0; i < relations.Length; i++)
+                    List<string> kept_lines = new List<string>();
+                    for (int i = 0; i < attribute_lines.Length; i++)
                     {
 
-                        bool isRemove = false;
+                        bool isKept = false;
                         for (int j = 0; j < this.listBox_Entities1.Items.Count; j++)
                         {
                             // Compares the text before '(' with the entity name before '-',
                             // case-insensitively; matching lines are the ones kept.
-                            if (relations[i].Trim(' ').Split('(')[0].Trim(' ').ToLower() == this.listBox_Entities1.Items[j].ToString().Trim(' ').Split('-')[0].Trim(' ').ToLower())
-                                isRemove = true;
+                            if (attribute_lines[i].Trim(' ').Split('(')[0].Trim(' ').ToLower() == this.listBox_Entities1.Items[j].ToString().Trim(' ').Split('-')[0].Trim(' ').ToLower())
+                                isKept = true;
                         }
-                        if (isRemove)
-                            remove_rel.Add(relations[i]);
+                        if (isKept)
+                            kept_lines.Add(attribute_lines[i]);
                     }
                     // label1 is rebuilt from the kept lines, each ending with '\n'.
                     label1.Text = "";
-                    foreach (string l in remove_rel)
+                    foreach (string l in kept_lines)
                     {
                         label1.Text = label1.Text + l + '\n';
                     }
                 }
                 if (this.listBox_Relationships.Items.Count >= 1)
                 {
-                    List<string> temp = new List<string>();
+                    List<string> kept = new List<string>();
                     for (int i = 0; i < this.listBox_Relationships.Items.Count; i++)
                     {
                         // Entries shorter than three characters are dropped without being checked.
@@ -91,13 +91,13 @@ namespace ERD_Extractor
                             // A relation survives only if both of its entities are still listed; the
                             // cardinality markers (">1", ">*") after a name are not part of it.
                             if (isFirst && isSecond)
-                                temp.Add(this.listBox_Relationships.Items[i].ToString());
+                                kept.Add(this.listBox_Relationships.Items[i].ToString());
                         }
                     }
                     // Items are cleared and re-added rather than removed in place, so indexes stay
                     // valid during the scan.
                     this.listBox_Relationships.Items.Clear();
-                    foreach (string r in temp)
+                    foreach (string r in kept)
                     {
                         this.listBox_Relationships.Items.Add(r);
                     }
@@ -126,16 +126,9 @@ namespace ERD_Extractor
 
                 if (this.listBox_attributes.Items.Count >= 1 && this.listBox_Entities1.Items.Count >= 1)
                 {
-                    bool isFound = false;
                     foreach (string ent in listBox_Entities1.Items)
                     {
-                        foreach (string att in this.listBox_attributes.Items)
-                        {
-                            if (ent == att) isFound = true;
-
-                        }
-                        // Any attribute equal to an entity name is removed, whatever isFound
-                        // holds.
+                        // Any attribute equal to an entity name is removed.
                         this.listBox_attributes.Items.Remove(ent);
                     }
                     if (this.listBox_attributes.Items.Count >= 1)
@@ -147,39 +140,39 @@ namespace ERD_Extractor
                                 listBox_attributes.Items.Remove(att);
                         }
 
-                        List<string> temp = new List<string>();
+                        List<string> marked = new List<string>();
                         for (int i = 0; i < this.listBox_attributes.Items.Count; i++)
                         {
                             for (int j = 0; j < this.listBox_attributes.Items.Count; j++)
                             {
                                 // An attribute already marked is not marked again, so of two equal
                                 // entries only one is removed.
-                                if (i != j && !(temp.Contains(this.listBox_attributes.Items[j].ToString().Trim(' '))))
+                                if (i != j && !(marked.Contains(this.listBox_attributes.Items[j].ToString().Trim(' '))))
                                 {
                                     // Marks attribute j when it equals attribute i, or when i
                                     // starts or ends with it, in any case. Example: "student_id"
                                     // and "id" mark "id".
                                     if (this.listBox_attributes.Items[i].ToString().ToLower().Trim(' ') == this.listBox_attributes.Items[j].ToString().ToLower().Trim(' ') || this.listBox_attributes.Items[i].ToString().ToLower().Trim(' ').StartsWith(this.listBox_attributes.Items[j].ToString().ToLower().Trim(' ')) || this.listBox_attributes.Items[i].ToString().ToLower().Trim(' ').EndsWith(this.listBox_attributes.Items[j].ToString().ToLower().Trim(' ')))
-                                        temp.Add(this.listBox_attributes.Items[j].ToString());
+                                        marked.Add(this.listBox_attributes.Items[j].ToString());
                                 }
                             }
                         }
-                        foreach (string att in temp)
+                        foreach (string att in marked)
                         {
                             this.listBox_attributes.Items.Remove(att);
                         }
 
                         // Attributes are attached to the last entity in the list.
-                        string s = listBox_Entities1.Items[listBox_Entities1.Items.Count - 1].ToString().Trim(' ');
+                        string last_entity = listBox_Entities1.Items[listBox_Entities1.Items.Count - 1].ToString().Trim(' ');
                         // Entity names shorter than three characters get no attribute line, and
                         // the attribute list is kept for the next call.
-                        if (s.Trim(' ').Length >= 3)
+                        if (last_entity.Trim(' ').Length >= 3)
                         {
                             label1.Text = label1.Text + listBox_Entities1.Items[listBox_Entities1.Items.Count - 1] + "(";
                             foreach (string att in this.listBox_attributes.Items)
                             {
                                 // Skips an attribute equal to the entity name and any blank entry.
-                                if (s != att.Trim(' ') && att.Trim(' ').Length >= 1)
+                                if (last_entity != att.Trim(' ') && att.Trim(' ').Length >= 1)
                                 {
                                     // Each attribute is followed by " , ", so the line ends with "
                                     // , )".
