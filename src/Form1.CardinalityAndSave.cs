@@ -21,15 +21,15 @@ namespace ERD_Extractor
                     // Strips the bracket and arrow decoration around a tagged token, so a token
                     // like " NN student) " becomes "NN student", with the tag first and the word
                     // second.
-                    string posTag2 = posTag.Trim(' ').Trim('>').Trim(' ').Trim('-').Trim(' ').Trim(')').Trim(' ');
-                    string[] parts = posTag2.Split(' ');
+                    string taggedToken = posTag.Trim(' ').Trim('>').Trim(' ').Trim('-').Trim(' ').Trim(')').Trim(' ');
+                    string[] parts = taggedToken.Split(' ');
                     // Tokens without both a tag and a word are skipped.
                     if ((parts.Length >= 2))
                     {
-                        string posTag0 = parts[1].Trim(' ').ToLower();
+                        string word = parts[1].Trim(' ').ToLower();
                         // Only the first word of the entity name is compared, so the entity
                         // "course section" matches any token whose word starts with "course".
-                        if (posTag0.StartsWith(Entity.Split(' ')[0]))
+                        if (word.StartsWith(Entity.Split(' ')[0]))
                         {
                             // Quantity words and the numbers 2 to 10 in the token just before the
                             // match mark the entity as many, with ">*" appended.
