@@ -7,7 +7,7 @@ namespace ERD_Extractor
 {
     public partial class Form1 : System.Windows.Forms.Form
     {
-        private void attachData_with_Operations(String line, String lastaction)
+        private void attachData_with_Operations(String line, String action_type)
         {
             try
             {
@@ -121,21 +121,21 @@ namespace ERD_Extractor
                 if (SSSFFF.TrimEnd(',').Length >= 2)
                 {
 
-                    if (lastaction == "External") {
+                    if (action_type == "External") {
                         if (!(listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") && ((listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("presented")) || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("display"))))
                             foreach (String pri in lines)
                                 listOfCrossings.ForEach(ntiity => { if (ntiity.Trim(' ').Length >= 2 && pri.Trim(' ').Contains(ntiity.Trim(' '))) { listBox_external_action.Items.Add("VARIABLE--> : (" + ntiity.Trim(' ') + " )"); listBox_alternative_action.Items.Add(""); listBox_Internal_action.Items.Add(""); listBox_Internal_Alternative.Items.Add(""); } });
                     }
 
 
-                    if (lastaction == "External_Alternative") {
+                    if (action_type == "External_Alternative") {
                         if (!(listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") && ((listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("presented")) || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("display"))))
                             foreach (String pri in lines)
                                 listOfCrossings.ForEach(ntiity => { if (ntiity.Trim(' ').Length >= 2 && pri.Trim(' ').Contains(ntiity.Trim(' '))) { listBox_alternative_action.Items.Add("{VARIABLE}: (" + ntiity.Trim(' ') + " )"); listBox_external_action.Items.Add(""); listBox_Internal_action.Items.Add(""); listBox_Internal_Alternative.Items.Add(""); } });
                     }
 
 
-                    if (lastaction == "Internal")
+                    if (action_type == "Internal")
                     {
                         if (!(listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("presented") && (listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("navigate") || listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("display"))))
                             foreach (String pri in lines)
@@ -148,7 +148,7 @@ namespace ERD_Extractor
 
                     }
 
-                    if (lastaction == "Internal_Alternative")
+                    if (action_type == "Internal_Alternative")
                     {
                         if (!(listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("presented") && ((listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("navigate") || listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("presented")) || listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("display"))))
                             foreach (String pri in lines)
@@ -172,8 +172,8 @@ namespace ERD_Extractor
 
                         if (!bolFlag)
                         {
-                            if (lastaction == "Internal") { listBox_Internal_action.Items.Add("{" + entity + "}"); }
-                            if (lastaction == "Internal_Alternative") { listBox_Internal_Alternative.Items.Add("{" + entity + "}"); }
+                            if (action_type == "Internal") { listBox_Internal_action.Items.Add("{" + entity + "}"); }
+                            if (action_type == "Internal_Alternative") { listBox_Internal_Alternative.Items.Add("{" + entity + "}"); }
                         }
                     }
                 });
