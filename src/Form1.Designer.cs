@@ -11,73 +11,71 @@ namespace ERD_Extractor
         {
             try
             {
-                string Operation_Line = line;
+                line = line.TrimStart('M').TrimStart('a').TrimStart('i').TrimStart('n').TrimStart('A').TrimStart('l').TrimStart('t').TrimStart('e').TrimStart('r').TrimStart('n').TrimStart('a').TrimStart('t').TrimStart('i').TrimStart('v').TrimStart('e').TrimStart('E').TrimStart('x').TrimStart('t').TrimStart('e').TrimStart('n').TrimStart('s').TrimStart('i').TrimStart('o').TrimStart('n').TrimStart('=').TrimStart('>');
 
-                line = Operation_Line.TrimStart('M').TrimStart('a').TrimStart('i').TrimStart('n').TrimStart('A').TrimStart('l').TrimStart('t').TrimStart('e').TrimStart('r').TrimStart('n').TrimStart('a').TrimStart('t').TrimStart('i').TrimStart('v').TrimStart('e').TrimStart('E').TrimStart('x').TrimStart('t').TrimStart('e').TrimStart('n').TrimStart('s').TrimStart('i').TrimStart('o').TrimStart('n').TrimStart('=').TrimStart('>');
-
-                List<String> listOfEntitySynchs = new List<String>();
-                List<String> listOfActionSynchs = new List<String>();
+                List<String> listOfStepWords = new List<String>();
+                List<String> listOfAttributes = new List<String>();
                 List<String> listOfCrossings = new List<String>();
-                List<String> listOfunsinged_entities = new List<String>();
-                List<String> listBox_Internal_action_ALLs = new List<String>();
+                List<String> listOfStepEntities = new List<String>();
+                List<String> listOfEntitiesWithVariables = new List<String>();
 
-                String[] lines = label1.Text.Trim(' ').Split('\n');
+                String[] attributeLines = label1.Text.Trim(' ').Split('\n');
 
-                foreach (String line2 in lines)
+                foreach (String attributeLine in attributeLines)
                 {
-                    if (line2.Trim(' ').Length < 2)
+                    if (attributeLine.Trim(' ').Length < 2)
                         continue;
 
-                    String[] tokens = line2.Trim(' ').Split('(')[1].Trim(' ').TrimEnd(')').TrimEnd(',').Split(','); //[Test_Result, conversation2, null]
+                    String[] tokens = attributeLine.Trim(' ').Split('(')[1].Trim(' ').TrimEnd(')').TrimEnd(',').Split(','); //[Test_Result, conversation2, null]
 
                     foreach (String token in tokens)
                     {
                         if (token.Trim(' ').Length < 2)
                             continue;
 
-                        listOfActionSynchs.Add(token.Trim(' '));
+                        listOfAttributes.Add(token.Trim(' '));
                     }
                 }
 
 
-                String[] lines2 = line.TrimEnd(';').Split(';');
-                foreach (String line3 in lines2)
+                String[] dependencies = line.TrimEnd(';').Split(';');
+                foreach (String dependency in dependencies)
                 {
-                    if (line3.Trim(' ').Length < 2)
+                    if (dependency.Trim(' ').Length < 2)
                         continue;
 
-                    String srcDstRelation_1 = line3.Split(',')[0].Trim(' ').Split('(')[1].Trim(' ').Split('-')[0];
-                    if (srcDstRelation_1.Trim(' ').ToLower().Length >= 2)
-                        listOfEntitySynchs.Add(line3.Split(',')[0].Trim(' ').Split('(')[1].Trim(' ').Split('-')[0].Trim(' ').ToLower());
+                    String governor = dependency.Split(',')[0].Trim(' ').Split('(')[1].Trim(' ').Split('-')[0];
+                    if (governor.Trim(' ').ToLower().Length >= 2)
+                        listOfStepWords.Add(dependency.Split(',')[0].Trim(' ').Split('(')[1].Trim(' ').Split('-')[0].Trim(' ').ToLower());
                     
-                    String srcDstRelation_2 = line3.Split(',')[1].Trim(' ').Split('-')[0];
-                    if (srcDstRelation_2.Trim(' ').ToLower().Length >= 2)
-                        listOfEntitySynchs.Add(line3.Split(',')[1].Trim(' ').Split('-')[0].Trim(' ').ToLower());
+                    String dependent = dependency.Split(',')[1].Trim(' ').Split('-')[0];
+                    if (dependent.Trim(' ').ToLower().Length >= 2)
+                        listOfStepWords.Add(dependency.Split(',')[1].Trim(' ').Split('-')[0].Trim(' ').ToLower());
                 }
 
 
-                foreach (String var in listOfEntitySynchs) // This code checks if a entity appers in a (source,destion) relation just once 
+                foreach (String word in listOfStepWords) // Lists, once each, the entities that appear in a (source, destination) relation of the step 
                 {
                     listBox_Entities1.Items.Cast<string>().ToList().ForEach(entity =>
                     {
-                        if (var.Trim(' ').ToLower().StartsWith(entity.Trim(' ').Split('-')[0].Trim(' '))) //the enitity appers in a (source,destion) relation just once 
+                        if (word.Trim(' ').ToLower().StartsWith(entity.Trim(' ').Split('-')[0].Trim(' '))) //the entity appears in a (source, destination) relation 
                         {
-                            bool bolFlag = false;
-                            foreach (String rest in listOfunsinged_entities) if (rest.Trim(' ') == entity.Trim(' ').Split('-')[0].Trim(' ')) bolFlag = true;
-                            if (!bolFlag) { listOfunsinged_entities.Add(entity.Trim(' ').Split('-')[0].Trim(' ')); }
+                            bool isListed = false;
+                            foreach (String listed in listOfStepEntities) if (listed.Trim(' ') == entity.Trim(' ').Split('-')[0].Trim(' ')) isListed = true;
+                            if (!isListed) { listOfStepEntities.Add(entity.Trim(' ').Split('-')[0].Trim(' ')); }
                         }
                     });
                 }
 
-                foreach (String var in listOfEntitySynchs)
+                foreach (String word in listOfStepWords)
                 {
-                    listOfActionSynchs.ForEach(action =>
+                    listOfAttributes.ForEach(attribute =>
                     {
-                        if (action.Trim(' ').StartsWith(var.Trim(' ')) || action.Trim(' ').EndsWith(var.Trim(' ')) || action.Trim(' ') == var.Trim(' ')) //the action refers to an entity of a (Source,Destion) relation
+                        if (attribute.Trim(' ').StartsWith(word.Trim(' ')) || attribute.Trim(' ').EndsWith(word.Trim(' ')) || attribute.Trim(' ') == word.Trim(' ')) //the attribute refers to a word of a (source, destination) relation
                         {
-                            bool bolFlag = false;
-                            foreach (String rest in listOfCrossings) if (rest == action) bolFlag = true; //its us duplicated operation
-                            if (!bolFlag) { listOfCrossings.Add(action); }
+                            bool isListed = false;
+                            foreach (String listed in listOfCrossings) if (listed == attribute) isListed = true; //it is a duplicated operation
+                            if (!isListed) { listOfCrossings.Add(attribute); }
                         }
 
                     });
@@ -92,58 +90,58 @@ namespace ERD_Extractor
 
                     if (tokens.Length == 1){
 
-                        bool isFlaUsed = false;
-                        foreach (String pri in listOfEntitySynchs) if (pri.Trim(' ') == tokens[0].Trim(' ')) isFlaUsed = true;
-                        if (!isFlaUsed) listOfCrossings[i] = "";
+                        bool isUsed = false;
+                        foreach (String word in listOfStepWords) if (word.Trim(' ') == tokens[0].Trim(' ')) isUsed = true;
+                        if (!isUsed) listOfCrossings[i] = "";
                     }
 
                     if (tokens.Length == 2)
                     {
                         bool isFlagUsedOne = false, isFlagUsedTwo = false;
-                        foreach (String pri in listOfEntitySynchs) { if (pri.Trim(' ') == tokens[0].Trim(' ')) isFlagUsedOne = true; if (pri.Trim(' ') == tokens[1].Trim(' ')) isFlagUsedTwo = true; }
+                        foreach (String word in listOfStepWords) { if (word.Trim(' ') == tokens[0].Trim(' ')) isFlagUsedOne = true; if (word.Trim(' ') == tokens[1].Trim(' ')) isFlagUsedTwo = true; }
                         if (!isFlagUsedOne || !isFlagUsedTwo) listOfCrossings[i] = "";
                     }
 
                     if (tokens.Length == 3)
                     {
                         bool isFlagUsedOne = false, isFlagUsedThree = false;
-                        foreach (String pri in listOfEntitySynchs) { if (pri.Trim(' ') == tokens[0].Trim(' ')) isFlagUsedOne = true; if (pri.Trim(' ') == tokens[2].Trim(' ')) isFlagUsedThree = true; }
+                        foreach (String word in listOfStepWords) { if (word.Trim(' ') == tokens[0].Trim(' ')) isFlagUsedOne = true; if (word.Trim(' ') == tokens[2].Trim(' ')) isFlagUsedThree = true; }
                         if (!isFlagUsedOne || !isFlagUsedThree) listOfCrossings[i] = "";
                     }
                 }
 
 
-                String listOfCrossingsFilted = "(";
-                foreach(String pri in listOfCrossings) if(pri.Trim(' ').Length >= 2) listOfCrossingsFilted += (pri + ",");
-                listOfCrossingsFilted = listOfCrossingsFilted.TrimEnd(',') + ")";
-                String SSSFFF = listOfCrossingsFilted.Trim(' ').TrimEnd('(').TrimEnd(')').TrimEnd(',');
+                String listOfCrossingsFiltered = "(";
+                foreach(String crossing in listOfCrossings) if(crossing.Trim(' ').Length >= 2) listOfCrossingsFiltered += (crossing + ",");
+                listOfCrossingsFiltered = listOfCrossingsFiltered.TrimEnd(',') + ")";
+                String crossings = listOfCrossingsFiltered.Trim(' ').TrimEnd('(').TrimEnd(')').TrimEnd(',');
 
-                if (SSSFFF.TrimEnd(',').Length >= 2)
+                if (crossings.TrimEnd(',').Length >= 2)
                 {
 
                     if (action_type == "External") {
                         if (!(listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") && ((listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("presented")) || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("display"))))
-                            foreach (String pri in lines)
-                                listOfCrossings.ForEach(ntiity => { if (ntiity.Trim(' ').Length >= 2 && pri.Trim(' ').Contains(ntiity.Trim(' '))) { listBox_external_action.Items.Add("VARIABLE--> : (" + ntiity.Trim(' ') + " )"); listBox_alternative_action.Items.Add(""); listBox_Internal_action.Items.Add(""); listBox_Internal_Alternative.Items.Add(""); } });
+                            foreach (String attributeLine in attributeLines)
+                                listOfCrossings.ForEach(crossing => { if (crossing.Trim(' ').Length >= 2 && attributeLine.Trim(' ').Contains(crossing.Trim(' '))) { listBox_external_action.Items.Add("VARIABLE--> : (" + crossing.Trim(' ') + " )"); listBox_alternative_action.Items.Add(""); listBox_Internal_action.Items.Add(""); listBox_Internal_Alternative.Items.Add(""); } });
                     }
 
 
                     if (action_type == "External_Alternative") {
                         if (!(listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") && ((listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("click") || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("presented")) || listBox_external_action.Items[listBox_external_action.Items.Count - 1].ToString().Contains("display"))))
-                            foreach (String pri in lines)
-                                listOfCrossings.ForEach(ntiity => { if (ntiity.Trim(' ').Length >= 2 && pri.Trim(' ').Contains(ntiity.Trim(' '))) { listBox_alternative_action.Items.Add("{VARIABLE}: (" + ntiity.Trim(' ') + " )"); listBox_external_action.Items.Add(""); listBox_Internal_action.Items.Add(""); listBox_Internal_Alternative.Items.Add(""); } });
+                            foreach (String attributeLine in attributeLines)
+                                listOfCrossings.ForEach(crossing => { if (crossing.Trim(' ').Length >= 2 && attributeLine.Trim(' ').Contains(crossing.Trim(' '))) { listBox_alternative_action.Items.Add("{VARIABLE}: (" + crossing.Trim(' ') + " )"); listBox_external_action.Items.Add(""); listBox_Internal_action.Items.Add(""); listBox_Internal_Alternative.Items.Add(""); } });
                     }
 
 
                     if (action_type == "Internal")
                     {
                         if (!(listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("presented") && (listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("navigate") || listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("display"))))
-                            foreach (String pri in lines)
-                                listOfCrossings.ForEach(ntiity =>
+                            foreach (String attributeLine in attributeLines)
+                                listOfCrossings.ForEach(crossing =>
                                 {
-                                    if (ntiity.Trim(' ').Length >= 2 && pri.Trim(' ').Contains(ntiity.Trim(' ')))
-                                        foreach (String unsinged in listOfunsinged_entities)
-                                            if (unsinged.Trim(' ') == pri.Trim(' ').Split('(')[0].Trim(' ')) { listBox_Internal_action.Items.Add("{" + pri.Trim(' ').Split('(')[0] + " }: (" + ntiity.Trim(' ') + " )"); listBox_Internal_action_ALLs.Add(pri.Trim(' ').Split('(')[0]); listBox_external_action.Items.Add(""); listBox_alternative_action.Items.Add(""); listBox_Internal_Alternative.Items.Add(""); }
+                                    if (crossing.Trim(' ').Length >= 2 && attributeLine.Trim(' ').Contains(crossing.Trim(' ')))
+                                        foreach (String entity in listOfStepEntities)
+                                            if (entity.Trim(' ') == attributeLine.Trim(' ').Split('(')[0].Trim(' ')) { listBox_Internal_action.Items.Add("{" + attributeLine.Trim(' ').Split('(')[0] + " }: (" + crossing.Trim(' ') + " )"); listOfEntitiesWithVariables.Add(attributeLine.Trim(' ').Split('(')[0]); listBox_external_action.Items.Add(""); listBox_alternative_action.Items.Add(""); listBox_Internal_Alternative.Items.Add(""); }
                                 });
 
                     }
@@ -151,26 +149,26 @@ namespace ERD_Extractor
                     if (action_type == "Internal_Alternative")
                     {
                         if (!(listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("presented") && ((listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("navigate") || listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("presented")) || listBox_Internal_action.Items[listBox_Internal_action.Items.Count - 1].ToString().Contains("display"))))
-                            foreach (String pri in lines)
-                                listOfCrossings.ForEach(ntiity =>
+                            foreach (String attributeLine in attributeLines)
+                                listOfCrossings.ForEach(crossing =>
                                 {
-                                    if (ntiity.Trim(' ').Length >= 2 && pri.Trim(' ').Contains(ntiity.Trim(' ')))
-                                        foreach (String unsinged in listOfunsinged_entities)
-                                            if (unsinged.Trim(' ') == pri.Trim(' ').Split('(')[0].Trim(' ')) { listBox_Internal_Alternative.Items.Add("{" + pri.Trim(' ').Split('(')[0] + " }: (" + ntiity.Trim(' ') + " )"); listBox_Internal_action_ALLs.Add(pri.Trim(' ').Split('(')[0]); listBox_external_action.Items.Add(""); listBox_alternative_action.Items.Add(""); listBox_Internal_action.Items.Add(""); }
+                                    if (crossing.Trim(' ').Length >= 2 && attributeLine.Trim(' ').Contains(crossing.Trim(' ')))
+                                        foreach (String entity in listOfStepEntities)
+                                            if (entity.Trim(' ') == attributeLine.Trim(' ').Split('(')[0].Trim(' ')) { listBox_Internal_Alternative.Items.Add("{" + attributeLine.Trim(' ').Split('(')[0] + " }: (" + crossing.Trim(' ') + " )"); listOfEntitiesWithVariables.Add(attributeLine.Trim(' ').Split('(')[0]); listBox_external_action.Items.Add(""); listBox_alternative_action.Items.Add(""); listBox_Internal_action.Items.Add(""); }
                                 });
 
                     }
                 }
 
-                listOfunsinged_entities.ForEach(entity =>
+                listOfStepEntities.ForEach(entity =>
                 {
                     if (entity.Trim(' ').Length >= 2) 
                     {
-                        bool bolFlag = false;
-                        foreach (String operation in listBox_Internal_action_ALLs)
-                            if (operation.Trim(' ').StartsWith(entity)) bolFlag = true;
+                        bool isListed = false;
+                        foreach (String operation in listOfEntitiesWithVariables)
+                            if (operation.Trim(' ').StartsWith(entity)) isListed = true;
 
-                        if (!bolFlag)
+                        if (!isListed)
                         {
                             if (action_type == "Internal") { listBox_Internal_action.Items.Add("{" + entity + "}"); }
                             if (action_type == "Internal_Alternative") { listBox_Internal_Alternative.Items.Add("{" + entity + "}"); }
