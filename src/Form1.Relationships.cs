@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing.Drawing2D;
 using System.IO;
-using System.Media;
 using System.Windows.Forms;
 
 namespace ERD_Extractor
@@ -19,18 +17,17 @@ namespace ERD_Extractor
         {
             try
             {
-                string filename = label_filePath.Text;
                 // The path loses its extension, so "C:\data\reqs.txt" gives
                 // "C:\data\reqs-Dependencies.txt".
-                string filename2 = Path.ChangeExtension(filename, null) + "-Dependencies.txt";
+                string dependencies_file = Path.ChangeExtension(label_filePath.Text, null) + "-Dependencies.txt";
                 List<string> action_words = new List<string>();
-                string[] dependencies = new string[0];
+                string[] tagged_tokens = new string[0];
 
                 // Every line is loaded up front, because the use-case branch below rewrites
                 // entries in place before any parsing.
-                string[] file_contents = System.IO.File.ReadAllLines(filename2);
+                string[] file_contents = System.IO.File.ReadAllLines(dependencies_file);
 
-                List<string> other_types = new List<string>();
+                List<string> candidates = new List<string>();
 
                 
                 if (radioButton_UsecaseScenario.Checked == true)
@@ -59,49 +56,49 @@ namespace ERD_Extractor
 
                 // Counts every line read, not just sentences. It is stamped onto each candidate so
                 // that the pairing stage only matches candidates taken from the same "=>" line.
-                int counter121 = 0;
+                int line_number = 0;
                 // Stays false when the file has no "=>" line, and then the pairing and clean-up
                 // stages are skipped entirely.
                 bool dependency_done = false;
-                foreach (string dpend_line in file_contents)
+                foreach (string dependency_line in file_contents)
                 {
                     // A "->" line holds the tagged tokens of a sentence, such as "VB x" or "NNS
                     // y". They are split on '(' and kept until the next "->" line, so each "=>"
                     // line is read against the most recent token line above it.
-                    if (dpend_line.TrimEnd(' ').StartsWith("->"))
+                    if (dependency_line.TrimEnd(' ').StartsWith("->"))
                     {
-                        dependencies = dpend_line.Trim(' ').Split('(');
+                        tagged_tokens = dependency_line.Trim(' ').Split('(');
                     }
-                    if (dpend_line.TrimEnd(' ').StartsWith("=>"))
+                    if (dependency_line.TrimEnd(' ').StartsWith("=>"))
                     {
                         dependency_done = true;
                         // A "=>" line with three or fewer characters after the marker is
                         // skipped, and reading goes on with the next line.
-                        if (dpend_line.Trim(' ').TrimStart('=').TrimStart('>').Trim(' ').Length <= 3)
+                        if (dependency_line.Trim(' ').TrimStart('=').TrimStart('>').Trim(' ').Length <= 3)
                         {
-                            counter121++;
+                            line_number++;
                             continue;
                         }
 
 
                         // The dependency list is separated by ';'. Each entry looks like
                         // "rel(governor-n, dependent-m)".
-                        string[] dependencies_new = dpend_line.Trim(' ').TrimStart('=').TrimStart('>').Trim(' ').TrimEnd(';').Split(';');
+                        string[] entries = dependency_line.Trim(' ').TrimStart('=').TrimStart('>').Trim(' ').TrimEnd(';').Split(';');
 
-                        List<string> dependencies_new2 = new List<string>();
+                        List<string> parsed_entries = new List<string>();
 
                         // Entries shorter than two characters, or without ')', are dropped, so only
                         // well-formed "rel(governor-n, dependent-m)" entries are parsed.
-                        foreach (string dep in dependencies_new) { if (dep.Trim(' ').Length >= 2 && dep.Trim(' ').Contains(")")) { dependencies_new2.Add(dep.Trim(' ')); } }
+                        foreach (string entry in entries) { if (entry.Trim(' ').Length >= 2 && entry.Trim(' ').Contains(")")) { parsed_entries.Add(entry.Trim(' ')); } }
 
 
                         // The verb is declared once per sentence and not reset for each entry. A
                         // candidate added later in the same sentence can still carry a verb found
                         // for an earlier entry.
                         string verb = "";
-                        for (int i = 0; i < dependencies_new2.Count; i++)
+                        for (int i = 0; i < parsed_entries.Count; i++)
                         {
-                            string[] element = dependencies_new2[i].Split(',');
+                            string[] element = parsed_entries[i].Split(',');
                             string[] first_part = element[0].Split('(');
 
                             if (radioButton_UserStories.Checked == true)
@@ -127,18 +124,18 @@ namespace ERD_Extractor
                                 {
                                     if (element[1].Split('-')[0].Trim(' ').Length >= 1)
                                     {
-                                        bool key_word_confirm120 = false;
-                                        foreach (string dep in dependencies)
+                                        bool verb_confirmed = false;
+                                        foreach (string token in tagged_tokens)
                                         {
-                                            string[] element1 = dep.Trim(' ').Trim('>').Trim(' ').Trim('-').Trim(' ').Trim(')').Trim(' ').Split(' ');
-                                            if (element1.Length >= 2)
+                                            string[] token_parts = token.Trim(' ').Trim('>').Trim(' ').Trim('-').Trim(' ').Trim(')').Trim(' ').Split(' ');
+                                            if (token_parts.Length >= 2)
                                             {
                                                 // The dependent word counts as the verb only if some
                                                 // token in the current "->" line is tagged VB* with
                                                 // the same text.
-                                                if (element1[0].Trim(' ').StartsWith("VB") && element1[1].Trim(' ').ToLower() == element[1].Split('-')[0].Trim(' ').ToLower())
+                                                if (token_parts[0].Trim(' ').StartsWith("VB") && token_parts[1].Trim(' ').ToLower() == element[1].Split('-')[0].Trim(' ').ToLower())
                                                 {
-                                                    key_word_confirm120 = true;
+                                                    verb_confirmed = true;
                                                     // "nmod:to" keeps the preposition, so "send" becomes
                                                     // "send to". "nmod:of" is always named "has".
                                                     if (first_part[0].Trim(' ') == "nmod:to") { verb = element[1].Split('-')[0].Trim(' ').ToLower() + " to"; }
@@ -148,67 +145,62 @@ namespace ERD_Extractor
 
                                             }
                                         }
-                                        if (key_word_confirm120 == true)
+                                        if (verb_confirmed == true)
                                         {
-                                            string e11 = ent.Split('-')[0].Trim(' ');
+                                            string marked_entity = ent.Split('-')[0].Trim(' ');
 
-                                            for (int e22 = 0; e22 < dependencies.Length; e22++)
+                                            for (int k = 0; k < tagged_tokens.Length; k++)
                                             {
-                                                string[] current_element12 = dependencies[e22].Trim(' ').Trim('>').Trim(' ').Trim('-').Trim(' ').Trim(')').Trim(' ').Split(' ');
+                                                string[] token_parts = tagged_tokens[k].Trim(' ').Trim('>').Trim(' ').Trim('-').Trim(' ').Trim(')').Trim(' ').Split(' ');
                                                 // Finds the entity's token in the sentence by its
                                                 // first word. The name was not lowered, so a
                                                 // capitalised entity name never matches the lowered
                                                 // token text here.
-                                                if (current_element12.Length >= 2 && current_element12[1].Trim(' ').ToLower().StartsWith(e11.Split(' ')[0]) == true)
+                                                if (token_parts.Length >= 2 && token_parts[1].Trim(' ').ToLower().StartsWith(marked_entity.Split(' ')[0]) == true)
                                                 {
                                                     // Cardinality comes from the token just before the
                                                     // entity, that is, its determiner or number.
                                                     // Quantifier words and the numerals 2 to 10 mark the
                                                     // entity as many (">*").
-                                                    if (dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("many") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("all") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("each") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("some") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("any") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("every") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("multiple") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("2") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("3") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("4") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("5") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("6") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("7") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("8") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("9") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("10")
+                                                    if (tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("many") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("all") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("each") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("some") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("any") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("every") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("multiple") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("2") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("3") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("4") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("5") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("6") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("7") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("8") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("9") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("10")
                                                     )
                                                     {
-                                                        e11 = e11 + ">*";
+                                                        marked_entity = marked_entity + ">*";
                                                     }
                                                     // This test uses EndsWith, not whole words, so any
                                                     // preceding token ending in "a", "an", "one", "the"
-                                                    // or "1" marks the entity as one (">1"). Both
-                                                    // suffixes can be added when both lists match, for
-                                                    // example "10" ends in both "10" and "1"... actually
-                                                    // in "0" for the first list only, but "many" and
-                                                    // similar words are checked separately from these
-                                                    // endings.
-                                                    if (dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("1") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("a") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("an") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("one") ||
-                                                    dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("the"))
+                                                    // or "1" marks the entity as one (">1").
+                                                    if (tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("1") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("a") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("an") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("one") ||
+                                                    tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("the"))
                                                     {
-                                                        e11 = e11 + ">1";
+                                                        marked_entity = marked_entity + ">1";
                                                     }
                                                     // When no determiner decided the count, the noun tag
                                                     // does: NN gives one, and NNS or NNPS gives many.
                                                     // Other tags leave no suffix.
-                                                    if (e11.EndsWith("*") == false && e11.EndsWith("1") == false)
+                                                    if (marked_entity.EndsWith("*") == false && marked_entity.EndsWith("1") == false)
                                                     {
-                                                        if (current_element12[0].Trim(' ') == "NN")
-                                                            e11 = e11 + ">1";
-                                                        else if (current_element12[0].Trim(' ') == "NNS" || current_element12[0].Trim(' ') == "NNPS") e11 = e11 + ">*";
+                                                        if (token_parts[0].Trim(' ') == "NN")
+                                                            marked_entity = marked_entity + ">1";
+                                                        else if (token_parts[0].Trim(' ') == "NNS" || token_parts[0].Trim(' ') == "NNPS") marked_entity = marked_entity + ">*";
 
                                                     }
 
@@ -218,7 +210,7 @@ namespace ERD_Extractor
                                             // Candidate format is "entity[>1|>*]-verb-lineIndex".
                                             // The pairing stage splits on '-', so a verb or entity
                                             // containing '-' would shift these fields.
-                                            other_types.Add(e11 + "-" + verb + "-" + counter121);
+                                            candidates.Add(marked_entity + "-" + verb + "-" + line_number);
                                         }
 
                                     }
@@ -233,15 +225,15 @@ namespace ERD_Extractor
                                     {
                                         if (first_part[1].Trim(' ').Split('-')[0].Trim(' ').ToLower().Length >= 1)
                                         {
-                                            bool key_word_confirm120 = false;
-                                            foreach (string dep in dependencies)
+                                            bool verb_confirmed = false;
+                                            foreach (string token in tagged_tokens)
                                             {
-                                                string[] element1 = dep.Trim(' ').Trim('>').Trim(' ').Trim('-').Trim(' ').Trim(')').Trim(' ').Split(' ');
-                                                if (element1.Length >= 2)
+                                                string[] token_parts = token.Trim(' ').Trim('>').Trim(' ').Trim('-').Trim(' ').Trim(')').Trim(' ').Split(' ');
+                                                if (token_parts.Length >= 2)
                                                 {
-                                                    if (element1[0].Trim(' ').StartsWith("VB") && element1[1].Trim(' ').ToLower() == first_part[1].Trim(' ').Split('-')[0].Trim(' ').ToLower())
+                                                    if (token_parts[0].Trim(' ').StartsWith("VB") && token_parts[1].Trim(' ').ToLower() == first_part[1].Trim(' ').Split('-')[0].Trim(' ').ToLower())
                                                     {
-                                                        key_word_confirm120 = true;
+                                                        verb_confirmed = true;
                                                         if (first_part[0].Trim(' ') == "nmod:to") { verb = first_part[1].Trim(' ').Split('-')[0].Trim(' ').ToLower() + " to"; }
                                                         else if (first_part[0].Trim(' ') == "nmod:of") verb = "has";
                                                         else verb = first_part[1].Trim(' ').Split('-')[0].Trim(' ').ToLower();
@@ -250,56 +242,56 @@ namespace ERD_Extractor
 
                                                 }
                                             }
-                                            if (key_word_confirm120 == true)
+                                            if (verb_confirmed == true)
                                             {
 
-                                                string e11 = ent.Split('-')[0].Trim(' ');
+                                                string marked_entity = ent.Split('-')[0].Trim(' ');
 
-                                                for (int e22 = 0; e22 < dependencies.Length; e22++)
+                                                for (int k = 0; k < tagged_tokens.Length; k++)
                                                 {
-                                                    string[] current_element12 = dependencies[e22].Trim(' ').Trim('>').Trim(' ').Trim('-').Trim(' ').Trim(')').Trim(' ').Split(' ');
-                                                    if (current_element12.Length >= 2 && current_element12[1].Trim(' ').ToLower().StartsWith(e11.Split(' ')[0]) == true)
+                                                    string[] token_parts = tagged_tokens[k].Trim(' ').Trim('>').Trim(' ').Trim('-').Trim(' ').Trim(')').Trim(' ').Split(' ');
+                                                    if (token_parts.Length >= 2 && token_parts[1].Trim(' ').ToLower().StartsWith(marked_entity.Split(' ')[0]) == true)
                                                     {
-                                                        if (dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("many") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("all") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("each") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("some") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("any") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("every") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("multiple") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("2") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("3") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("4") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("5") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("6") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("7") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("8") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("9") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("10")
+                                                        if (tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("many") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("all") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("each") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("some") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("any") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("every") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("multiple") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("2") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("3") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("4") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("5") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("6") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("7") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("8") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("9") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("10")
                                                         )
                                                         {
-                                                            e11 = e11 + ">*";
+                                                            marked_entity = marked_entity + ">*";
                                                         }
-                                                        if (dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("1") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("a") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("an") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("one") ||
-                                                        dependencies[e22 - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("the"))
+                                                        if (tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("1") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("a") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("an") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("one") ||
+                                                        tagged_tokens[k - 1].Trim(' ').TrimEnd(')').Trim(' ').EndsWith("the"))
                                                         {
-                                                            e11 = e11 + ">1";
+                                                            marked_entity = marked_entity + ">1";
                                                         }
-                                                        if (e11.EndsWith("*") == false && e11.EndsWith("1") == false)
+                                                        if (marked_entity.EndsWith("*") == false && marked_entity.EndsWith("1") == false)
                                                         {
-                                                            if (current_element12[0].Trim(' ') == "NN")
-                                                                e11 = e11 + ">1";
-                                                            else if (current_element12[0].Trim(' ') == "NNS" || current_element12[0].Trim(' ') == "NNPS") e11 = e11 + ">*";
+                                                            if (token_parts[0].Trim(' ') == "NN")
+                                                                marked_entity = marked_entity + ">1";
+                                                            else if (token_parts[0].Trim(' ') == "NNS" || token_parts[0].Trim(' ') == "NNPS") marked_entity = marked_entity + ">*";
 
                                                         }
 
                                                     }
                                                 }
 
-                                                other_types.Add(e11 + "-" + verb + "-" + counter121);
+                                                candidates.Add(marked_entity + "-" + verb + "-" + line_number);
                                             }
                                         }
 
@@ -309,7 +301,7 @@ namespace ERD_Extractor
                         }
                     }
 
-                    counter121++;
+                    line_number++;
                 } 
 
 
@@ -318,12 +310,12 @@ namespace ERD_Extractor
                     // Every ordered pair of candidates from the same line and with different
                     // entities is considered. Both (a, b) and (b, a) are produced, and the mirror
                     // pass further down is there to remove one of them.
-                    for (int i = 0; i < other_types.Count; i++)
+                    for (int i = 0; i < candidates.Count; i++)
                     {
-                        string[] ele = other_types[i].Split('-');
-                        for (int j = 0; j < other_types.Count; j++)
+                        string[] ele = candidates[i].Split('-');
+                        for (int j = 0; j < candidates.Count; j++)
                         {
-                            string[] ele1 = other_types[j].Split('-');
+                            string[] ele1 = candidates[j].Split('-');
                             if (i != j)
                             {
                                 // In requirements mode, a pair is listed only when both candidates
@@ -337,28 +329,28 @@ namespace ERD_Extractor
                                 && ele[2].Trim(' ').ToLower() == ele1[2].Trim(' ').ToLower())
 
                                 {
-                                    bool entity_present112 = false, entity_present122 = false;
+                                    bool first_named_as = false, second_named_as = false;
                                     foreach (string ent in action_words)
                                     {
 
                                         if (ele[0].Trim(' ').ToLower().StartsWith(ent.Trim(' ').ToLower()) == true)
-                                            entity_present112 = true;
+                                            first_named_as = true;
 
                                         if (ele1[0].Trim(' ').ToLower().StartsWith(ent.Trim(' ').ToLower()) == true)
-                                            entity_present122 = true;
+                                            second_named_as = true;
                                     }
 
                                     // In user-story mode, an entity that starts with a recorded
                                     // action word is placed on the left. Otherwise the pair keeps
                                     // its original order.
-                                    if (entity_present112 == false && entity_present122 == true)
+                                    if (first_named_as == false && second_named_as == true)
                                     {
                                         listBox_Relationships.Items.Add(ele1[0].Trim(' ').ToLower() + " (" + ele[1].Trim(' ').ToLower() + ") " +
                                         ele[0].Trim(' ').ToLower());
                                     }
                                     else
                                     {
-                                        if (entity_present112 == true && entity_present122 == false)
+                                        if (first_named_as == true && second_named_as == false)
                                         {
                                             
                                             listBox_Relationships.Items.Add(ele[0].Trim(' ').ToLower() + " (" + ele[1].Trim(' ').ToLower() + ") " +
@@ -380,22 +372,22 @@ namespace ERD_Extractor
                             // inner test checks i != j itself.
                             if (radioButton_UsecaseScenario.Checked == true)
                             {
-                                string current_element = "";
+                                string last_verb = "";
                                 if (listBox_Relationships.Items.Count >= 1)
                                 {
                                     // This is the verb of the last relationship listed. A new
                                     // relationship with the same verb directly after it is
                                     // skipped, which stops consecutive repeats.
-                                    current_element = listBox_Relationships.Items[listBox_Relationships.Items.Count - 1].ToString().Trim(' ').Split('(')[1].Trim(' ').Split(')')[0].Trim(' ');
+                                    last_verb = listBox_Relationships.Items[listBox_Relationships.Items.Count - 1].ToString().Trim(' ').Split('(')[1].Trim(' ').Split(')')[0].Trim(' ');
                                 }
 
-                                bool entity_present112 = false, entity_present122 = false;
+                                bool first_listed = false, second_listed = false;
                                 foreach (string rel in listBox_Relationships.Items)
                                 {
-                                    if (ele[0].Trim(' ').TrimEnd('*').TrimEnd('1').TrimEnd('>').ToLower() == rel.Trim(' ').Split('(')[0].Trim(' ').TrimEnd('*').TrimEnd('1').TrimEnd('>').ToLower()) { entity_present112 = true; }
+                                    if (ele[0].Trim(' ').TrimEnd('*').TrimEnd('1').TrimEnd('>').ToLower() == rel.Trim(' ').Split('(')[0].Trim(' ').TrimEnd('*').TrimEnd('1').TrimEnd('>').ToLower()) { first_listed = true; }
                                     // The right-hand entity is the text after ')' in "left (verb)
                                     // right".
-                                    if (ele1[0].Trim(' ').TrimEnd('*').TrimEnd('1').TrimEnd('>').ToLower() == rel.Trim(' ').Split('(')[1].Trim(' ').Split(')')[1].Trim(' ').TrimEnd('*').TrimEnd('1').TrimEnd('>').ToLower()) { entity_present122 = true; }
+                                    if (ele1[0].Trim(' ').TrimEnd('*').TrimEnd('1').TrimEnd('>').ToLower() == rel.Trim(' ').Split('(')[1].Trim(' ').Split(')')[1].Trim(' ').TrimEnd('*').TrimEnd('1').TrimEnd('>').ToLower()) { second_listed = true; }
                                 }
 
                                 // With exactly two entities, pairs from the same line are linked.
@@ -406,7 +398,7 @@ namespace ERD_Extractor
                                 {
                                     if (i != j && ele[0].Trim(' ').TrimEnd('*').TrimEnd('1').TrimEnd('>').ToLower() != ele1[0].Trim(' ').TrimEnd('*').TrimEnd('1').TrimEnd('>').ToLower() && ele[2].Trim(' ').ToLower() == ele1[2].Trim(' ').ToLower())
                                     {
-                                        if (current_element.Trim(' ').ToLower() != ele[1].Trim(' ').ToLower())
+                                        if (last_verb.Trim(' ').ToLower() != ele[1].Trim(' ').ToLower())
                                         {
                                             // Click and redirect verbs are renamed "select" before
                                             // listing.
@@ -421,9 +413,9 @@ namespace ERD_Extractor
                                 {
                                     if (i != j && ele[0].Trim(' ').TrimEnd('*').TrimEnd('1').TrimEnd('>').ToLower() != ele1[0].Trim(' ').TrimEnd('*').TrimEnd('1').TrimEnd('>').ToLower())
                                     {
-                                        if (entity_present112 == true && entity_present122 == true)
+                                        if (first_listed == true && second_listed == true)
                                         {
-                                            if (current_element.Trim(' ').ToLower() != ele[1].Trim(' ').ToLower())
+                                            if (last_verb.Trim(' ').ToLower() != ele[1].Trim(' ').ToLower())
                                             {
                                                 if (ele[1].Trim(' ').ToLower().StartsWith("click") || ele[1].Trim(' ').ToLower().StartsWith("redirect")) ele[1] = "select";
                                                 listBox_Relationships.Items.Add(ele[0].Trim(' ').ToLower() + " (" + ele[1].Trim(' ').ToLower() + ") " +
@@ -432,7 +424,7 @@ namespace ERD_Extractor
                                         }
                                         else
                                         {
-                                            if (current_element.Trim(' ').ToLower() != ele1[1].Trim(' ').ToLower())
+                                            if (last_verb.Trim(' ').ToLower() != ele1[1].Trim(' ').ToLower())
                                             {
                                                 if (ele1[1].Trim(' ').ToLower().StartsWith("click") || ele1[1].Trim(' ').ToLower().StartsWith("redirect")) ele1[1] = "select";
                                                 listBox_Relationships.Items.Add(ele[0].Trim(' ').ToLower() + " (" + ele1[1].Trim(' ').ToLower() + ") " +
