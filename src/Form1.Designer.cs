@@ -165,8 +165,8 @@ namespace ERD_Extractor
                     if (entity.Trim(' ').Length >= 2) 
                     {
                         bool isListed = false;
-                        foreach (String operation in listOfEntitiesWithVariables)
-                            if (operation.Trim(' ').StartsWith(entity)) isListed = true;
+                        foreach (String listed in listOfEntitiesWithVariables)
+                            if (listed.Trim(' ').StartsWith(entity)) isListed = true;
 
                         if (!isListed)
                         {
