@@ -1,4 +1,3 @@
-using ERD;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
