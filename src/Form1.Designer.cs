@@ -74,7 +74,7 @@ namespace ERD_Extractor
                         if (attribute.Trim(' ').StartsWith(word.Trim(' ')) || attribute.Trim(' ').EndsWith(word.Trim(' ')) || attribute.Trim(' ') == word.Trim(' ')) //the attribute refers to a word of a (source, destination) relation
                         {
                             bool isListed = false;
-                            foreach (String listed in listOfCrossings) if (listed == attribute) isListed = true; //it is a duplicated operation
+                            foreach (String listed in listOfCrossings) if (listed == attribute) isListed = true; //the attribute is listed already
                             if (!isListed) { listOfCrossings.Add(attribute); }
                         }
 
